@@ -2,6 +2,64 @@ namespace QuavaLor
 {
     public partial class frmProfileSrc
     {
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.ListView listSets;
+        private System.Windows.Forms.ColumnHeader columnHeader1;
+        private System.Windows.Forms.ColumnHeader columnHeader2;
+        private System.Windows.Forms.ListView listProfilSets;
+        private System.Windows.Forms.ColumnHeader columnHeader3;
+        private System.Windows.Forms.ColumnHeader columnHeader4;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Button butDel;
+        private System.Windows.Forms.Button butNext;
+        private System.Windows.Forms.ComboBox cb1;
+        private System.Windows.Forms.ComboBox cb5;
+        private System.Windows.Forms.ComboBox cb4;
+        private System.Windows.Forms.ComboBox cb3;
+        private System.Windows.Forms.ComboBox cb2;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.TabPage tabSrc;
+        private System.Windows.Forms.TabPage tabName;
+        private System.Windows.Forms.TabPage tabCateg;
+        private System.Windows.Forms.Button butSave;
+        private System.Windows.Forms.TextBox tbName5;
+        private System.Windows.Forms.TextBox tbName4;
+        private System.Windows.Forms.TextBox tbName3;
+        private System.Windows.Forms.TextBox tbName2;
+        private System.Windows.Forms.TextBox tbName1;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.ComboBox cbRubr1;
+        private System.Windows.Forms.ComboBox cbRubr5;
+        private System.Windows.Forms.ComboBox cbRubr4;
+        private System.Windows.Forms.ComboBox cbRubr3;
+        private System.Windows.Forms.ComboBox cbRubr2;
+        private System.Windows.Forms.GroupBox gr1;
+        private System.Windows.Forms.RadioButton rbOr1;
+        private System.Windows.Forms.RadioButton rbAnd1;
+        private System.Windows.Forms.GroupBox gr2;
+        private System.Windows.Forms.RadioButton rbOr2;
+        private System.Windows.Forms.RadioButton rbAnd2;
+        private System.Windows.Forms.GroupBox gr3;
+        private System.Windows.Forms.RadioButton rbOr3;
+        private System.Windows.Forms.RadioButton rbAnd3;
+        private System.Windows.Forms.GroupBox gr4;
+        private System.Windows.Forms.RadioButton rbOr4;
+        private System.Windows.Forms.RadioButton rbAnd4;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.ListView lvCat;
+        private System.Windows.Forms.ColumnHeader columnHeader5;
+        private System.Windows.Forms.ColumnHeader columnHeader6;
+        private System.Windows.Forms.Button butAssign;
+        private System.Windows.Forms.TabPage tabVolume;
+        private System.Windows.Forms.TabPage tabFilter;
+        private System.Windows.Forms.TabControl tabControl2;
+
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmProfileSrc));

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
 
 namespace QuavaLor
 {

@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.PowerPacks;
 // Глобальный просмотр планшета
 
 namespace QuavaLor
