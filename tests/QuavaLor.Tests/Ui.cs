@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace QuavaLor.Tests
+{
+    /// <summary>
+    /// What the tests share: a database file of their own, and the answers to the modal dialogs
+    /// and message boxes that the program's code opens, so that no test waits for a person.
+    /// </summary>
+    static class Ui
+    {
+        /// <summary>Points the connection string's |DataDirectory| at a new empty folder.</summary>
+        public static string FreshDb()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "quavalor-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            AppDomain.CurrentDomain.SetData("DataDirectory", dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// Runs act; each modal window that opens meanwhile is handed to the next answer, which
+        /// closes it. Returns the texts of the message boxes seen. Fails if a window is left
+        /// without an answer, or an answer without a window.
+        /// </summary>
+        public static List<string> Answer(Action act, params Action<Form>[] answers)
+        {
+            var seen = new List<string>();
+            var handled = new HashSet<Form>();
+            int next = 0;
+            string error = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && !handled.Contains(x));
+                if (f == null) return;
+                handled.Add(f);
+                seen.Add(MessageOf(f));
+                if (next >= answers.Length) { error = "unanswered window: " + f.Text + " " + MessageOf(f); f.DialogResult = DialogResult.Cancel; return; }
+                answers[next++](f);
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Assert.True(error == null, error);
+            Assert.True(next == answers.Length, "answers left over: " + (answers.Length - next) + "; seen: " + string.Join(" | ", seen));
+            return seen;
+        }
+
+        /// <summary>An answer that closes the window with the given result.</summary>
+        public static Action<Form> Press(DialogResult result)
+        {
+            return f => f.DialogResult = result;
+        }
+
+        /// <summary>The text of a message box, or the caption of any other window.</summary>
+        public static string MessageOf(Form f)
+        {
+            FieldInfo t = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return t != null ? (string)t.GetValue(f) : f.Text;
+        }
+
+        /// <summary>Calls a non-public method of the program, as its own event would.</summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            try { return m.Invoke(target, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        /// <summary>Reads a non-public field of the program's forms.</summary>
+        public static T Get<T>(object target, string field)
+        {
+            FieldInfo f = target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            return (T)f.GetValue(target);
+        }
+    }
+}
