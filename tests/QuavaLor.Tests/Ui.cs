@@ -60,6 +60,29 @@ namespace QuavaLor.Tests
             return f => f.DialogResult = result;
         }
 
+        /// <summary>
+        /// An answer to a file dialog: types the path as the file name and presses Open or Save.
+        /// </summary>
+        public static Action<Form> ChooseFile(string path)
+        {
+            return f =>
+            {
+                var all = All(f).ToList();
+                all.Last(c => c.GetType() == typeof(ComboBox)).Text = path;
+                Button ok = all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
+                f.BeginInvoke(new Action(() => ok.PerformClick()));
+            };
+        }
+
+        public static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                yield return x;
+                foreach (Control y in All(x)) yield return y;
+            }
+        }
+
         /// <summary>The text of a message box, or the caption of any other window.</summary>
         public static string MessageOf(Form f)
         {
