@@ -89,7 +89,6 @@ namespace QuavaLor
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Рубрики";
             this.TopMost = true;
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmRubricsAdd_FormClosed);
             this.Load += new System.EventHandler(this.frmRubricsAdd_Load);
             this.ResumeLayout(false);
         }

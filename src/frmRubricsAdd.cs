@@ -19,12 +19,7 @@ namespace QuavaLor
         {
             InitializeComponent();
             fm = FM; forSet = FORSET;
-            if (forSet)
-            {
-                // Shown modeless over the set options: it closes with them.
-                fso = fm.fso;
-                fso.FormClosed += fso_FormClosed;
-            }
+            if (forSet) fso = fm.fso;
         }
 
         private void frmRubricsAdd_Load(object sender, EventArgs e)
@@ -80,17 +75,6 @@ namespace QuavaLor
         private void butCancel_Click(object sender, EventArgs e)
         {
             this.Close();
-        }
-
-        private void fso_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            fso.FormClosed -= fso_FormClosed;
-            if (!this.IsDisposed) this.Close();
-        }
-
-        private void frmRubricsAdd_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            if (fso != null) fso.FormClosed -= fso_FormClosed;
         }
     }
 }

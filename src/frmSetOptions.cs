@@ -85,10 +85,8 @@ namespace QuavaLor
                         r4s = (from p in dbc.Rubrics where p.ID == rs.rubrId select p).First();
 
                         Cat4Set c4s;
-                        // Only the first Cat4Set row for the rubric is read, matched by rubric
-                        // alone and not by set, so each main rubric carries exactly one category
-                        // here.
-                        c4s = (from p in dbc.Cat4Set where p.rubrId == rs.rubrId select p).First();
+                        // This set's Cat4Set row for the rubric gives its one category.
+                        c4s = (from p in dbc.Cat4Set where p.setId == fm.curSetID && p.rubrId == rs.rubrId select p).First();
 
                         RubrCat rubrCat = new RubrCat();
                         rubrCat.rubrId = rs.rubrId;
@@ -272,8 +270,7 @@ namespace QuavaLor
                     li.Checked = false;
                 }
 
-                // Only one category per rubric is kept: if several are selected, the last one
-                // processed wins.
+                // Only one category per rubric is kept: the ticked item is the only one selected.
                 foreach (ListViewItem li in selItCateg)
                 {
                     newCat = Convert.ToInt32(li.SubItems[1].Text);
@@ -282,7 +279,7 @@ namespace QuavaLor
                     {
                         // Stops at the first entry for the rubric, because preRubr holds one entry
                         // per rubric.
-                        if (r4s.rubrId == idRubr) { r4s.catId = newCat; break; }
+                        if (r4s.rubrId == idRubr) { catIdOld = r4s.catId; r4s.catId = newCat; break; }
                     }
                 }
 
@@ -352,13 +349,14 @@ namespace QuavaLor
             listCateg.Items.Clear();
         }
         /// <summary>
-        /// User clicks select the item so that selItCateg sees it. Programmatic changes made with
-        /// bProgram set are ignored.
+        /// User clicks make the item the only selected one so that selItCateg sees it alone.
+        /// Programmatic changes made with bProgram set are ignored.
         /// </summary>
         private void listCateg_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             if (!bProgram)
             {
+                listCateg.SelectedItems.Clear();
                 listCateg.Items[e.Index].Selected = true;
                 selItCateg = listCateg.SelectedItems;
                 CategAssign();
