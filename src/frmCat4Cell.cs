@@ -157,8 +157,8 @@ namespace QuavaLor
 
         /// <summary>
         /// ItemCheck fires before the box changes state. A user click clears the other tick,
-        /// selects the clicked row, and stores its category in the preRubr entry of the current
-        /// rubric.
+        /// selects the clicked row, stores its category in the preRubr entry of the current
+        /// rubric, and sets the bSave flag on the main form.
         /// </summary>
         private void listCateg_ItemCheck(object sender, ItemCheckEventArgs e)
         {
@@ -189,6 +189,7 @@ namespace QuavaLor
                         }
                     }
                 }
+                fm.bSave = true;
             }
             
             // Cleared on every call, so the next user click is handled again.

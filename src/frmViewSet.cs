@@ -197,15 +197,14 @@ namespace QuavaLor
 
                 using (dbCollector db = new dbCollector())
                 {
-                    if (db.Cells.Count() == 0)
+                    if (db.Cells.Count(p => p.setId == fm.curSetID) == 0)
                     {
                         this.pbView.Invalidate();    
                         return;
                     }
 
-                    // The first cell of the set gives the reference scale; throws if the set has
-                    // no cells even when other sets do, since only the empty-table case returns
-                    // early.
+                    // The first cell of the set gives the reference scale; a set with no cells
+                    // returned early above.
                     Cells z = db.Cells.First(p => p.setId == fm.curSetID);
 
                     int sc = z.iScale;
@@ -633,9 +632,10 @@ namespace QuavaLor
 
             using (dbCollector db = new dbCollector())
             {
-                // Each selected draw number is resolved to a cell of the current set; its category
-                // links are removed with it, and all deletions commit in one SaveChanges.
-                foreach (int n in arrSelCells)
+                // Each selected draw number, once even if listed twice, is resolved to a cell of the
+                // current set; its category links are removed with it, and all deletions commit in
+                // one SaveChanges.
+                foreach (int n in arrSelCells.Cast<int>().Distinct())
                 {
                     var c = db.Cells.First(p => p.NN == n && p.setId == fm.curSetID);
                     db.Cells.Remove(c);
@@ -656,7 +656,7 @@ namespace QuavaLor
             mnUndoSel.Visible = false;
 
 
-            fm.textCell = " - Ячеек : " + fm.curCellCount.ToString() + ")";
+            fm.textCell = " - (Ячеек : " + fm.curCellCount.ToString() + ")";
             fm.Text = fm.textSet + fm.textCell;
             fm.fvs.Text = fm.textSet + fm.textCell;
             CellLoad();
@@ -732,8 +732,8 @@ namespace QuavaLor
             if (dlgSave.ShowDialog() == DialogResult.OK)
             {
                 string strFile = dlgSave.FileName;
-                // The format comes from the extension handled by Bitmap.Save's default.
-                bmpView.Save(strFile);
+                // The format comes from the extension: .jpg gives JPEG, anything else TIFF.
+                bmpView.Save(strFile, strFile.ToLower().EndsWith(".jpg") ? System.Drawing.Imaging.ImageFormat.Jpeg : System.Drawing.Imaging.ImageFormat.Tiff);
             }
         }
         /// <summary>
