@@ -260,10 +260,9 @@ namespace QuavaLor
                             graphicsNew();
                         }
 
-                        // Row wrap tests the running row width against scrHeight, not scrWidth;
-                        // the first tile of a new row starts the new running width (x0 = its plate
-                        // width).
-                        if (x0 + cPlate.Width > scrHeight)
+                        // Row wrap tests the running row width against scrWidth; the first tile of
+                        // a new row starts the new running width (x0 = its plate width).
+                        if (x0 + cPlate.Width > scrWidth)
                         {
                             x = 0;
                             y0 = y0 + maxOS;

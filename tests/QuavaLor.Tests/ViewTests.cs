@@ -12,22 +12,25 @@ namespace QuavaLor.Tests
     /// <summary>"Сбор данных → Просмотр": the set's tiles, and the cell properties opened from them.</summary>
     public class ViewTests
     {
+        static readonly int W = Screen.PrimaryScreen.WorkingArea.Width / 2;
+
         /// <summary>
-        /// A 300x100 jpg (left third red, middle green, right blue) and a set "Образцы" with one
-        /// cell per region, stored as frmPreset.AddToSet stores them: Files row with the full path,
-        /// cells in image pixels with the file's scale, the set's rubric "Цвет - Красный" given to
-        /// each cell. Rubric "Форма" (category "Круг") exists but is not the set's. A second set
-        /// "Другой" holds one cell of its own. Returns the set's cells in order.
+        /// A jpg as wide as the view (half the screen), 100 high, left third red, middle green,
+        /// right blue, and a set "Образцы" with one cell per region, stored as frmPreset.AddToSet
+        /// stores them: Files row with the full path, cells in image pixels with the file's scale,
+        /// the set's rubric "Цвет - Красный" given to each cell. Rubric "Форма" (category "Круг")
+        /// exists but is not the set's. A second set "Другой" holds one cell of its own. Returns
+        /// the set's cells in order.
         /// </summary>
         static List<Cells> MakeSet(string dir, params Rectangle[] regions)
         {
             string jpg = Path.Combine(dir, "scan.jpg");
-            using (var bmp = new Bitmap(300, 100))
+            using (var bmp = new Bitmap(W, 100))
             using (Graphics g = Graphics.FromImage(bmp))
             {
-                g.FillRectangle(Brushes.Red, 0, 0, 100, 100);
-                g.FillRectangle(Brushes.Lime, 100, 0, 100, 100);
-                g.FillRectangle(Brushes.Blue, 200, 0, 100, 100);
+                g.FillRectangle(Brushes.Red, 0, 0, W / 3, 100);
+                g.FillRectangle(Brushes.Lime, W / 3, 0, W / 3, 100);
+                g.FillRectangle(Brushes.Blue, 2 * W / 3, 0, W - 2 * W / 3, 100);
                 bmp.Save(jpg, ImageFormat.Jpeg);
             }
             using (var db = new dbCollector())
@@ -116,13 +119,15 @@ namespace QuavaLor.Tests
         public void ViewDrawsTheTilesZoomsPansSelectsDeletesAndSavesThePicture()
         {
             string dir = Ui.FreshDb();
-            List<Cells> cells = MakeSet(dir, new Rectangle(10, 10, 80, 60), new Rectangle(210, 20, 70, 50));
+            List<Cells> cells = MakeSet(dir, new Rectangle(0, 10, W / 2, 60), new Rectangle(W / 2, 20, W / 2, 50));
             using (var fm = new frmMain())
             {
                 frmViewSet v = OpenView(fm, "Образцы");
                 Assert.Equal("Набор - \"Образцы\" - (Ячеек : 2)", v.Text);
                 Cells a = Read(cells[0].ID), b = Read(cells[1].ID);
-                Assert.Equal(new[] { 80, 60, 70, 50 }, new[] { a.wPlate, a.hPlate, b.wPlate, b.hPlate });
+                Assert.Equal(new[] { W / 2, 60, W / 2, 50 }, new[] { a.wPlate, a.hPlate, b.wPlate, b.hPlate });
+                // Two tiles wider than the view together: the second starts a new row.
+                Assert.Equal(new[] { 0, 0, 0, 80 }, new[] { a.xPlate, a.yPlate, b.xPlate, b.yPlate });
                 Assert.True(Middle(v, a.ID).R > 200 && Middle(v, a.ID).B < 60, "tile 1 is the red region");
                 Assert.True(Middle(v, b.ID).B > 200 && Middle(v, b.ID).R < 60, "tile 2 is the blue region");
                 int ink = 0;
