@@ -350,9 +350,8 @@ namespace QuavaLor
         }
 
         /// <summary>
-        /// Reads each Rubrics and Categories element by attribute position; the values are read
-        /// into locals only and nothing is added to the context, so both SaveChanges calls have no
-        /// changes to save.
+        /// Reads each Rubrics and Categories element by attribute position and adds them with this
+        /// machine's MAC; each category goes under the new rubric that replaced its file rubric ID.
         /// </summary>
         private void mnImport_Click(object sender, EventArgs e)
         {
@@ -364,11 +363,13 @@ namespace QuavaLor
             {
                 this.Cursor = Cursors.WaitCursor;
                 var s = XmlReader.Create(optionsImport.FileName);
-
+                var newId = new Dictionary<string, int>(); // ID рубрики в файле -> новый ID
                 while (s.ReadToFollowing("Rubrics"))
                 {
                     s.MoveToNextAttribute(); string textValue = s.Value;
-                    s.MoveToNextAttribute(); string MACValue = s.Value;
+                    s.MoveToNextAttribute(); string idValue = s.Value;
+                    Rubrics rub = new Rubrics { rubrName = textValue, MAC = strMAC };
+                    ce.Rubrics.Add(rub); ce.SaveChanges(); newId[idValue] = rub.ID;
                 }
                 ce.SaveChanges();
                 s.Close();    
@@ -379,7 +380,8 @@ namespace QuavaLor
                 {
                     r.MoveToNextAttribute(); string textValue = r.Value; // имя категории
                     r.MoveToNextAttribute(); string textValue1 = r.Value; // id категории
-                    r.MoveToNextAttribute(); string MACValue = r.Value;
+                    r.MoveToNextAttribute(); string rubrValue = r.Value; // id рубрики в файле
+                    ce.Categories.Add(new Categories { catName = textValue, rubrId = newId[rubrValue], MAC = strMAC });
                 }
                 ce.SaveChanges();
                 r.Close(); 

@@ -23,10 +23,11 @@ namespace QuavaLor
         int idCateg;
         public string nameRubr;
         /// <summary>
-        /// Last selected row in either list; the delete handlers remove this row from the screen,
-        /// so it must point at the row being deleted.
+        /// Last selected category row; the category delete removes this row from the screen.
         /// </summary>
         private ListViewItem lvi;
+        // Selected rubric row; the rubric delete removes this row from the screen.
+        private ListViewItem lviRubr;
         ListView.SelectedListViewItemCollection selItem;
 
         public frmOpredel(frmMain FM)
@@ -89,7 +90,7 @@ namespace QuavaLor
                         Rubrics r = db.Rubrics.Find(idRubr);
                         // Remembered so that a rubric delete can remove this row without reloading
                         // the list.
-                        lvi = lString;
+                        lviRubr = lString;
                         // проходим по всем категориям для найденной рубрики
                         foreach (Categories c in db.Categories.Where(p => p.rubrId == idRubr))
                         {
@@ -175,7 +176,7 @@ namespace QuavaLor
                     // Throws if the rubric no longer exists in the database.
                     Rubrics rub = db.Rubrics.Where(p => p.ID == idRubr).First();
                     db.Rubrics.Remove(rub);
-                    lvi.Remove();
+                    lviRubr.Remove();
                     // удаление безусловно связанных категорий
                     foreach (Categories c in db.Categories.Where(p => p.rubrId == idRubr))
                     {
