@@ -15,7 +15,9 @@ dotnet build tests/QuavaLor.Tests/QuavaLor.Tests.csproj -nologo -v q
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)
 out=$(mktemp)
 set +e
-xvfb-run -a mono "$runner/xunit.console.exe" tests/QuavaLor.Tests/bin/Debug/net48/QuavaLor.Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$out"
+# A home of its own: Mono's file dialog keeps its last folder there, and a folder of images makes
+# it start a thumbnail thread that may outlive the dialog.
+HOME=$(mktemp -d) xvfb-run -a mono "$runner/xunit.console.exe" tests/QuavaLor.Tests/bin/Debug/net48/QuavaLor.Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 set -e
 line=$(grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+' "$out" | tail -n 1)

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,7 +21,8 @@ namespace QuavaLor.Tests
                 Assert.NotNull(fm.BackgroundImage);
 
                 var seen = Ui.Answer(() => Ui.Call(fm, "mnAbout_Click", null, null), Ui.Press(DialogResult.OK));
-                Assert.Contains("версия " + Application.ProductVersion, seen[0]);
+                string version = typeof(frmMain).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
+                Assert.Contains("версия " + version + "\n", seen[0]);
             }
         }
     }

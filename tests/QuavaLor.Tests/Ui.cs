@@ -16,13 +16,19 @@ namespace QuavaLor.Tests
     /// </summary>
     static class Ui
     {
-        /// <summary>Points the connection string's |DataDirectory| at a new empty folder.</summary>
+        static string lastDir;
+
+        /// <summary>
+        /// Points the connection string's |DataDirectory| at a new empty folder, and deletes the
+        /// previous test's, so that no file dialog opens in a folder of the test's images.
+        /// </summary>
         public static string FreshDb()
         {
+            if (lastDir != null) try { Directory.Delete(lastDir, true); } catch (IOException) { }
             string dir = Path.Combine(Path.GetTempPath(), "quavalor-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             AppDomain.CurrentDomain.SetData("DataDirectory", dir);
-            return dir;
+            return lastDir = dir;
         }
 
         /// <summary>
