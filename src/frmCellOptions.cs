@@ -60,7 +60,7 @@ namespace QuavaLor
               } // не выбраные категории
 
               // freeRubr ends as every rubric minus those the cell already uses and those listed
-              // in AdditionRubric for the current set.
+              // in AdditionRubric for the cell's own set.
               foreach (Rubrics r in dbc.Rubrics)
               {
                   fm.freeRubr.Add(r.ID);
@@ -70,7 +70,7 @@ namespace QuavaLor
                   frmMain.RubrCat rc = (frmMain.RubrCat)o;
                   fm.freeRubr.Remove(rc.rubrId); }
 
-              foreach (AdditionRubric ar in dbc.AdditionRubric.Where(p => p.setId == fm.curSetID)) { fm.freeRubr.Remove(ar.rubrId); }// удалить заблокированные рубрики
+              foreach (AdditionRubric ar in dbc.AdditionRubric.Where(p => p.setId == setId)) { fm.freeRubr.Remove(ar.rubrId); }// удалить заблокированные рубрики
 
           }
           tbLoad();
@@ -129,7 +129,7 @@ namespace QuavaLor
                     c4c.cellId = cellId;
                     c4c.rubrId = rc.rubrId;
                     c4c.catId = rc.catId;
-                    c4c.setId = fm.curSetID;
+                    c4c.setId = setId;
                     dbc.Cat4Cell.Add(c4c);
                 }
                 dbc.SaveChanges();

@@ -110,13 +110,13 @@ namespace QuavaLor
             {
                 if (fpn.ShowDialog() != DialogResult.OK)
                 {
-                    // On cancel the row stored under idProf, if any, is deleted and nothing is
-                    // saved.
+                    // On cancel nothing is saved; as on closing, only an unnamed profile's row
+                    // under idProf is deleted.
                     using (var db = new dbCollector())         // иначе - отмена !
                     {
                         // удалить пустую записи
                         Profilies p = db.Profilies.Find(idProf);
-                        if (p != null)
+                        if (p != null && strProf == "")
                         {
                             db.Profilies.Remove(p);             // удаление
                             db.SaveChanges();                   // сохранение

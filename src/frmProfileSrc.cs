@@ -390,6 +390,7 @@ namespace QuavaLor
                     {
                         arFilterCat3.Add(fil.catId);
                     }
+                    cbRubr3.SelectedItem = Rubr.rubrName;
                 }
                 else
                 {
@@ -413,6 +414,7 @@ namespace QuavaLor
                     {
                         arFilterCat4.Add(fil.catId);
                     }
+                    cbRubr4.SelectedItem = Rubr.rubrName;
                     
                 }
                 else
@@ -437,6 +439,7 @@ namespace QuavaLor
                     {
                         arFilterCat5.Add(fil.catId);
                     }
+                    cbRubr5.SelectedItem = Rubr.rubrName;
                 }
                 
                 // Only four and/or flags are stored. Exactly one button of each pair ends up

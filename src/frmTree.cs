@@ -148,7 +148,7 @@ namespace QuavaLor
                                                     tn4.Nodes.Add(tn5);
                                                     tn4.Expand();
                                                     //----------------Предлагаемые руб. в разделе
-                                                    if (cbRubr.Checked)
+                                                    if (cbRubr.Checked && tn4.Nodes.Count == 1)
                                                         foreach (var r in db.Categories.Where(p => p.rubrId == fps.r5))
                                                         {
                                                             var c = r;
@@ -171,7 +171,7 @@ namespace QuavaLor
                                             tn3.Expand();
 
                                             //----------------Предлагаемые руб. в Разделе
-                                            if (cbRubr.Checked)
+                                            if (cbRubr.Checked && tn3.Nodes.Count == 1)
                                                 foreach (var r in db.Categories.Where(p => p.rubrId == fps.r4))
                                                 {
                                                     var c = r;
@@ -191,7 +191,7 @@ namespace QuavaLor
                                     tn2.Expand();
 
                                     //----------------Предлагаемые руб. в Разделе
-                                    if (cbRubr.Checked)
+                                    if (cbRubr.Checked && tn2.Nodes.Count == 1)
                                         foreach (var r in db.Categories.Where(p => p.rubrId == fps.r3))
                                         {
                                             var c = r;
@@ -209,7 +209,7 @@ namespace QuavaLor
                             tn1.Expand();
 
                             //----------------Предлагаемые руб. в Разделе
-                            if (cbRubr.Checked)
+                            if (cbRubr.Checked && tn1.Nodes.Count == 1)
                                 foreach (var r in db.Categories.Where(p => p.rubrId == fps.r2))
                                 {
                                     var c = r;
@@ -224,9 +224,9 @@ namespace QuavaLor
                     } 
                     j++;
                     // With the checkbox on, the unused level-1 categories of rubric r1 are added
-                    // at root level once per level-1 category, and they are added before that
-                    // category's own node.
-                    if (cbRubr.Checked)
+                    // at root level once, before the first category's own node; each lower level
+                    // adds its unused categories once per parent, after the parent's first child.
+                    if (cbRubr.Checked && i == 0)
                         foreach (var r in db.Categories.Where(p => p.rubrId == fps.r1))
                         {
                             var c = r;
