@@ -409,6 +409,10 @@ namespace QuavaLor
                         arFilter.Add(i);
                 }
 
+                // A chosen category is a filter as much as a name: one that matches nothing
+                // shows no cells rather than the whole tree.
+                if (bCatFilter) fm.bFilter = true;
+
                 // Every item in the chosen sets is returned only when nothing was asked for: no
                 // name box filled and no category chosen. A name that matched nothing still sets
                 // fm.bFilter, so the result then stays empty instead of falling back to

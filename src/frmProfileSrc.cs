@@ -83,8 +83,10 @@ namespace QuavaLor
             VolumeLoad();
             FilterLoad();            
 
-            // View mode is applied only after all three loaders have filled the controls.
-            if (bView) ViewProfile();
+            // View mode is applied only after all three loaders have filled the controls, and
+            // once the dialog runs: under Mono a window shown during Load of a modal dialog stays
+            // disabled.
+            if (bView) BeginInvoke(new Action(ViewProfile));
         }
 
         void SrcLoad()

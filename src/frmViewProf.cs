@@ -147,9 +147,8 @@ namespace QuavaLor
                             graphicsNew();
                         }
 
-                        // The row is wrapped by comparing against scrHeight, not a width, so the
-                        // row width depends on the window's height.
-                        if (x_w_max + dstRect.Width > scrHeight)
+                        // The row is wrapped when it would run past the view's width.
+                        if (x_w_max + dstRect.Width > scrWidth)
                         {
                             plus_x = 0;
                             plus_y += h_max;
@@ -290,9 +289,8 @@ namespace QuavaLor
             if (dlgSave.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 string s = dlgSave.FileName;
-                // Save(string) picks the encoding itself and does not follow the filter chosen in
-                // the dialog.
-                bmpView.Save(s);      
+                // The format comes from the extension: .jpg gives JPEG, anything else TIFF.
+                bmpView.Save(s, s.ToLower().EndsWith(".jpg") ? ImageFormat.Jpeg : ImageFormat.Tiff);
             }
         }
         // закрыть доп. форму о текущей ячейке

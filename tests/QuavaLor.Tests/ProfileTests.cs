@@ -28,7 +28,7 @@ namespace QuavaLor.Tests
             // In a folder of its own: a file dialog listing images makes thumbnails on a thread
             // that fails once the dialog is gone.
             string jpg = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "img")).FullName, "plate.jpg");
-            using (var bmp = new Bitmap(400, 300))
+            using (var bmp = new Bitmap(800, 300))
             {
                 using (var g = Graphics.FromImage(bmp)) g.Clear(Color.Olive);
                 bmp.Save(jpg, ImageFormat.Jpeg);
@@ -57,7 +57,7 @@ namespace QuavaLor.Tests
                 for (int i = 0; i < cells.Length; i++)
                 {
                     string[] w = cells[i].Split(' ');
-                    var cell = new Cells { setId = id[w[1]], xSrc = 10 + 70 * i, ySrc = 10, wSrc = 60, hSrc = 40, iScale = 100, NN = i, cellName = w[0], bHide = false, fileId = file.ID, cellDate = "01.01.2015" };
+                    var cell = new Cells { setId = id[w[1]], xSrc = 10 + 140 * i, ySrc = 10, wSrc = 130, hSrc = 40, iScale = 100, NN = i, cellName = w[0], bHide = false, fileId = file.ID, cellDate = "01.01.2015" };
                     db.Cells.Add(cell); db.SaveChanges(); id[w[0] + w[1]] = cell.ID;
                     foreach (string c in w.Skip(2))
                         db.Cat4Cell.Add(new Cat4Cell { setId = cell.setId, cellId = cell.ID, catId = id[c], rubrId = db.Categories.Find(id[c]).rubrId });
@@ -121,7 +121,7 @@ namespace QuavaLor.Tests
         List<string> Cards(frmMain fm, int prof)
         {
             List<string> shown = null;
-            Open(fm, prof, f => shown = Names(fm.fvpr.cells));
+            Open(fm, prof, f => shown = fm.fvpr != null && fm.fvpr.Visible ? Names(fm.fvpr.cells) : null);
             return shown;
         }
 
@@ -129,6 +129,14 @@ namespace QuavaLor.Tests
         List<string> Names(IEnumerable cells)
         {
             return cells == null ? null : cells.Cast<int>().Select(c => id.First(p => p.Value == c && char.IsLower(p.Key[0])).Key).OrderBy(s => s).ToList();
+        }
+
+        /// <summary>Whether Mono lets the user work in the window (a modal dialog disables the others).</summary>
+        static bool Usable(Form f)
+        {
+            Type hwnd = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd");
+            object h = hwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { f.Handle });
+            return (bool)hwnd.GetProperty("Enabled").GetValue(h, null);
         }
 
         static void Done(frmMain fm)
@@ -168,7 +176,7 @@ namespace QuavaLor.Tests
                 List<string> shown = null; bool visible = false;
                 Answer(() => Ui.Call(fpc, "listProfil_MouseDoubleClick", null, null), Drive(f =>
                 {
-                    title = f.Text; shown = Names(fm.fvpr.cells); visible = fm.fvpr.Visible;
+                    title = f.Text; shown = Names(fm.fvpr.cells); visible = fm.fvpr.Visible && Usable(fm.fvpr);
                     f.Close();
                 }));
                 Assert.Equal("Профиль - \"Старый\"", title);
@@ -265,7 +273,7 @@ namespace QuavaLor.Tests
                 Assert.Equal("Круг=a1A,b1B{Красный=a1A Синий=b1B} Квадрат=b2B{Красный=b2B}", tree);
                 // "Все разделы" adds each unused category once under its parent.
                 Assert.Equal("+Треугольник Круг=a1A,b1B{Красный=a1A +Зелёный Синий=b1B} Квадрат=b2B{Красный=b2B +Синий +Зелёный}", all);
-                Assert.Equal(new[] { "\"Квадрат\" - \"Красный\" b2B True", "\"Круг\" a1A,b1B True" }, seen);
+                Assert.Equal(new[] { "ФИЛЬТР + \"Квадрат\" - \"Красный\" b2B True", "ФИЛЬТР + \"Круг\" a1A,b1B True" }, seen);
             }
             finally { Done(fm); }
         }
@@ -279,11 +287,12 @@ namespace QuavaLor.Tests
             var fm = new frmMain();
             try
             {
-                List<string> shown = null; string props = null, zoom = null, zoomed = null; int moved = 0, width = 0;
+                List<string> shown = null; string props = null, zoom = null, zoomed = null; int moved = 0, width = 0, rows = 0;
                 Open(fm, prof, f =>
                 {
                     var v = fm.fvpr;
                     shown = Names(v.cells);
+                    using (var db = new dbCollector()) rows = v.cells.Cast<int>().Select(c => db.Cells.Find(c).yPlate).Distinct().Count();
                     RightClick(v, "b1B");
                     props = Ui.Get<TextBox>(fm.fco, "tbName").Text + " " + Ui.Get<TextBox>(fm.fco, "tbSet").Text;
                     Ui.Call(v, "butPl_Click", null, EventArgs.Empty);
@@ -299,10 +308,11 @@ namespace QuavaLor.Tests
                     Ui.Call(v, "mnSave_Click", null, EventArgs.Empty);
                 }, Ui.ChooseFile(jpg));
                 Assert.Equal(new[] { "a1A", "a2A", "b1B", "b2B" }, shown);
+                Assert.Equal(1, rows);    // four 130-pixel cards fit the view's width
                 Assert.Equal("b1 Набор B", props);
                 Assert.Equal(zoom, zoomed);
                 Assert.Equal(-40, moved);
-                using (var img = Image.FromFile(jpg)) Assert.Equal(width, img.Width);
+                using (var img = Image.FromFile(jpg)) Assert.Equal(new object[] { width, ImageFormat.Jpeg }, new object[] { img.Width, img.RawFormat });
             }
             finally { Done(fm); }
         }
@@ -332,14 +342,16 @@ namespace QuavaLor.Tests
             int and = Store(new Profilies { profName = "И", RubrAnd1 = true }, "A B", "Форма:Круг", "Цвет:Красный", "Цвет:Зелёный");
             int or = Store(new Profilies { profName = "ИЛИ" }, "A B", "Форма:Круг", "Цвет:Красный");
             int chain = Store(new Profilies { profName = "И, ИЛИ", RubrAnd1 = true }, "A B", "Форма:Круг", "Цвет:Красный", "Размер:Большой");
-            int empty = Store(new Profilies { profName = "Пусто", RubrAnd1 = true }, "A B", "Форма:Треугольник", "Цвет:Красный");
+            int empty = Store(new Profilies { profName = "Пусто", Vol1 = id["Форма"], RubrAnd1 = true }, "A B", "Форма:Треугольник", "Цвет:Красный");
             var fm = new frmMain();
             try
             {
                 Assert.Equal(new[] { "a1A" }, Cards(fm, and));
                 Assert.Equal(new[] { "a1A", "b1B", "b2B" }, Cards(fm, or));
                 Assert.Equal(new[] { "a1A", "a2A" }, Cards(fm, chain));
+                // Categories that meet in no cell show no cells, not the tree of all of them.
                 Assert.Empty(Cards(fm, empty));
+                Assert.Equal("ФИЛЬТР ", fm.fvpr.Text);
             }
             finally { Done(fm); }
         }
