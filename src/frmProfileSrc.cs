@@ -83,8 +83,10 @@ namespace QuavaLor
             VolumeLoad();
             FilterLoad();            
 
-            // View mode is applied only after all three loaders have filled the controls.
-            if (bView) ViewProfile();
+            // View mode is applied only after all three loaders have filled the controls, and
+            // once the dialog runs: under Mono a window shown during Load of a modal dialog stays
+            // disabled.
+            if (bView) BeginInvoke(new Action(ViewProfile));
         }
 
         void SrcLoad()
@@ -390,6 +392,7 @@ namespace QuavaLor
                     {
                         arFilterCat3.Add(fil.catId);
                     }
+                    cbRubr3.SelectedItem = Rubr.rubrName;
                 }
                 else
                 {
@@ -413,6 +416,7 @@ namespace QuavaLor
                     {
                         arFilterCat4.Add(fil.catId);
                     }
+                    cbRubr4.SelectedItem = Rubr.rubrName;
                     
                 }
                 else
@@ -437,6 +441,7 @@ namespace QuavaLor
                     {
                         arFilterCat5.Add(fil.catId);
                     }
+                    cbRubr5.SelectedItem = Rubr.rubrName;
                 }
                 
                 // Only four and/or flags are stored. Exactly one button of each pair ends up
