@@ -181,21 +181,21 @@ namespace QuavaLor
             fvs.Show();
         }
         /// <summary>
-        /// Takes the part after the last backslash; a path with no backslash is returned whole
+        /// Takes the part after the last directory separator; a path with none is returned whole
         /// because LastIndexOf gives -1.
         /// </summary>
         public string ShortName(string path)
         {
-            int i = path.LastIndexOf("\\");
+            int i = path.LastIndexOf(Path.DirectorySeparatorChar);
             return path.Substring(i + 1);
         }
         /// <summary>
-        /// Needs at least one backslash: with none, LastIndexOf gives -1 and Substring(0, -1)
-        /// throws.
+        /// Needs at least one directory separator: with none, LastIndexOf gives -1 and
+        /// Substring(0, -1) throws.
         /// </summary>
         private string DirectoryName(string path)
         {
-            int i = path.LastIndexOf("\\");
+            int i = path.LastIndexOf(Path.DirectorySeparatorChar);
             return path.Substring(0, i);
         }
         

@@ -267,6 +267,7 @@ namespace QuavaLor
         {
             compPic.Cursor = Cursors.Default;
             bScale = true;
+            PointCount = 0;
             // Zoom is locked while measuring, because the measured distance is divided by the
             // current kZoom.
             ZoomClose();
@@ -538,14 +539,13 @@ namespace QuavaLor
                     }
                 }
 
-                // This throws on text that is not a number. A value of zero gives an integer
-                // division by zero on the next line.
+                // This throws on text that is not a number; zero is not checked.
                 int millim = Convert.ToInt32(fm.frScale.tbMillim.Text);
 
-                // dis / millim is an integer division; the result is then unzoomed, rounded and
-                // multiplied by 10. For example, dis 100, millim 10 and kZoom 0.5 give 20, then
-                // 200. The writes pass that value divided by 10 again.
-                fm.curScale = (int)(dis / millim / kZoom + 0.5) * 10;
+                // Screen pixels per millimetre, unzoomed, rounded and multiplied by 10. For
+                // example, dis 100, millim 10 and kZoom 0.5 give 20, then 200. The writes pass
+                // that value divided by 10 again.
+                fm.curScale = (int)((double)dis / millim / kZoom + 0.5) * 10;
                     // bUpdate is set only when the dialog was reached through file editing, so a
                     // new file record is never written twice.
                     if (bUpdate) {              // Обновить
@@ -1264,14 +1264,14 @@ namespace QuavaLor
             fm.curFileInd--;
             // File navigation wraps around at both ends of the owner's file list.
             if (fm.curFileInd < 0) fm.curFileInd = fm.curFileCount - 1;
-            fm.FileOpen(fm.fi[fm.curFileInd].DirectoryName + "\\" + fm.fi[fm.curFileInd].Name);
+            fm.FileOpen(fm.fi[fm.curFileInd].DirectoryName + System.IO.Path.DirectorySeparatorChar + fm.fi[fm.curFileInd].Name);
         }
 
         private void butNextFile_Click(object sender, EventArgs e)
         {
             fm.curFileInd++;
             if (fm.curFileInd > fm.curFileCount - 1 ) fm.curFileInd = 0;
-            fm.FileOpen(fm.fi[fm.curFileInd].DirectoryName + "\\" + fm.fi[fm.curFileInd].Name);
+            fm.FileOpen(fm.fi[fm.curFileInd].DirectoryName + System.IO.Path.DirectorySeparatorChar + fm.fi[fm.curFileInd].Name);
         }
 
         /// <summary>
