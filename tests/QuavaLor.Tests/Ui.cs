@@ -67,16 +67,22 @@ namespace QuavaLor.Tests
         }
 
         /// <summary>
-        /// An answer to a file dialog: types the path as the file name and presses Open or Save.
+        /// An answer to a file dialog: chooses the path and closes the dialog with OK, as its
+        /// Open or Save button does once it has taken the name.
         /// </summary>
         public static Action<Form> ChooseFile(string path)
         {
+            const BindingFlags any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
             return f =>
             {
-                var all = All(f).ToList();
-                all.Last(c => c.GetType() == typeof(ComboBox)).Text = path;
-                Button ok = all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
-                f.BeginInvoke(new Action(() => ok.PerformClick()));
+                // The dialog makes thumbnails of the folder's images on a thread that fails once the
+                // dialog has closed: stop it first.
+                foreach (Control v in All(f).Where(c => c.GetType().Name == "MWFFileView"))
+                    v.GetType().GetMethod("StopThumbnailCreation", any).Invoke(v, null);
+                var dialog = (FileDialog)f.GetType().GetField("owner", any).GetValue(f);
+                dialog.FileName = path;
+                typeof(FileDialog).GetField("disable_form_closed_event", any).SetValue(dialog, true);
+                f.DialogResult = DialogResult.OK;
             };
         }
 
