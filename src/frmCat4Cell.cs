@@ -157,8 +157,8 @@ namespace QuavaLor
 
         /// <summary>
         /// ItemCheck fires before the box changes state. A user click clears the other tick,
-        /// selects the clicked row, stores its category in the preRubr entry of the current
-        /// rubric, and sets the bSave flag on the main form.
+        /// selects the clicked row, stores its category (or 0 when the click unticks it) in the
+        /// preRubr entry of the current rubric, and sets the bSave flag on the main form.
         /// </summary>
         private void listCateg_ItemCheck(object sender, ItemCheckEventArgs e)
         {
@@ -177,7 +177,7 @@ namespace QuavaLor
 
                 foreach (ListViewItem li in coll)
                 {
-                    catId = Convert.ToInt32(li.SubItems[1].Text);
+                    catId = e.NewValue == CheckState.Checked ? Convert.ToInt32(li.SubItems[1].Text) : 0;
 
                     foreach (frmMain.RubrCat r1 in fm.preRubr)
                     {
@@ -242,8 +242,8 @@ namespace QuavaLor
                 foreach (frmMain.RubrCat r1 in new System.Collections.ArrayList(fm.preRubr))
                 {
                     // A rubric with no category is reported, dropped from preRubr and handed back
-                    // to freeRubr. Closing is cancelled once, and the next attempt succeeds
-                    // because those entries are gone.
+                    // to freeRubr. Closing is cancelled once, the lists are reloaded without them,
+                    // and the next attempt succeeds because those entries are gone.
                     if (r1.catId == 0)
                     {
                         r2 = db.Rubrics.Find(r1.rubrId);
@@ -255,7 +255,11 @@ namespace QuavaLor
                 }
                 // fco.tbLoad is called only when the dialog was opened with BN false.
                 if (bCan)
+                {
                     e.Cancel = true;
+                    listLoad();
+                    listCateg.Items.Clear();
+                }
                 else
                     if(!bNew) fm.fco.tbLoad();
             }

@@ -123,7 +123,8 @@ namespace QuavaLor
         }
         /// <summary>
         /// Builds the list of .jpg files in the folder of strFile and finds its index there; a .tif
-        /// or .bmp file is not in that list, so curFileInd keeps its previous value.
+        /// or .bmp file is not in that list, so curFileInd is left at -1 and browsing starts from
+        /// the first (or, backwards, the last) jpg.
         /// </summary>
         public void FileOpen(string strFile)
         {
@@ -134,6 +135,7 @@ namespace QuavaLor
             // accepts tif and bmp.
             fi = di.GetFiles("*.jpg");
             curFileCount = fi.Count();
+            curFileInd = -1;
             for (int i = 0; i < curFileCount; i++)
             {
                 if (fi[i].Name == curFileName)
@@ -154,13 +156,12 @@ namespace QuavaLor
             }
             fp.Location = new Point(this.rctPreset.X, this.rctPreset.Y);
             fp.Show();
-            // If setZoom fails, the window is closed and disposed before butEditFile is changed,
-            // so that change acts on a disposed form.
+            // If setZoom fails, butEditFile is hidden and the window closed and disposed.
             if (!fp.setZoom())
             {
+                fp.butEditFile.Visible = false;
                 fp.Close();
                 fp.Dispose();
-                fp.butEditFile.Visible = false;
             }
             else { fp.butEditFile.Visible = true; }
         }
@@ -200,9 +201,7 @@ namespace QuavaLor
         }
         
         /// <summary>
-        /// Inserts a Files row for curFilePath and reads back its ID by name; First() returns the
-        /// earliest match, so if the same path was stored before, curFileID points at the older
-        /// row, not the new one.
+        /// Inserts a Files row for curFilePath and reads back the new row by its generated ID.
         /// </summary>
         public void FileWrite(int pm, int dpi) 
         {
@@ -211,7 +210,7 @@ namespace QuavaLor
                 Files f = new Files { FileName = curFilePath, iScale = curScale, Comment = fz.tbComment.Text, Dpi = dpi, Pm = pm };
                 ce.Files.Add(f);
                 ce.SaveChanges();
-                var p = ce.Files.Where(pp => pp.FileName == curFilePath).First();
+                var p = ce.Files.Where(pp => pp.ID == f.ID).First();
                 curFileID = p.ID;
             }
         }
@@ -272,8 +271,8 @@ namespace QuavaLor
         }
 
         /// <summary>
-        /// Writes rubrics, categories, sets, files and cells to XML as attributes; Rubr4Set and
-        /// Cat4Set rows are written as empty elements with one element per row.
+        /// Writes rubrics, categories, sets, files, cells and the set links Rubr4Set and Cat4Set to
+        /// XML as attributes, one element per row.
         /// </summary>
         private void mnExport_Click(object sender, EventArgs e)
         {
@@ -334,11 +333,16 @@ namespace QuavaLor
                 foreach (Rubr4Set r in ce.Rubr4Set)
                 {
                     s.WriteStartElement("Rubr4Set");
+                    s.WriteAttributeString("setId", r.setId.ToString());
+                    s.WriteAttributeString("rubrId", r.rubrId.ToString());
                     s.WriteEndElement();
                 }
                 foreach (Cat4Set r in ce.Cat4Set)
                 {
                     s.WriteStartElement("Cat4Set");
+                    s.WriteAttributeString("setId", r.setId.ToString());
+                    s.WriteAttributeString("rubrId", r.rubrId.ToString());
+                    s.WriteAttributeString("catId", r.catId.ToString());
                     s.WriteEndElement();
                 }
                 s.WriteEndElement();//</Quadatra> 
@@ -417,9 +421,7 @@ namespace QuavaLor
                 foreach (Filters c in ce.Filters) ce.Filters.Remove(c);ce.SaveChanges();
                 foreach (Files c in ce.Files) ce.Files.Remove(c);ce.SaveChanges();
          }
-            // The cursor is set to WaitCursor again here, not reset, so it stays a wait cursor
-            // afterwards.
-            this.Cursor = Cursors.WaitCursor;
+            this.Cursor = Cursors.Default;
         }
 
     }

@@ -152,9 +152,9 @@ namespace QuavaLor
                     Rubrics r = new Rubrics { rubrName = OldName };
                     db.Rubrics.Add(r);
                     db.SaveChanges();
-                    // Reads back the newly added rubric as the last row of the table so MAC can be
-                    // set on it in a second save.
-                    Rubrics rub = db.Rubrics.ToList().Last();
+                    // Reads back the newly added rubric by its generated ID so MAC can be set on
+                    // it in a second save.
+                    Rubrics rub = db.Rubrics.Find(r.ID);
                     rub.MAC = fm.strMAC;
                     db.Entry(rub).State = EntityState.Modified;
                     db.SaveChanges();

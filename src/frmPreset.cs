@@ -226,7 +226,7 @@ namespace QuavaLor
             zoomCount = zoomCount - 1;
             // After shrinking, a horizontal offset outside the range [compPic.Width - w, 0]
             // recentres the image. The vertical offset is clamped into the same kind of range.
-            if (x > 0 || x < w - compPic.Width) 
+            if (x > 0 || x < compPic.Width - w) 
             {x = (compPic.Width - w) / 2; }
             if (y > 0)
                 y = 0;
@@ -521,7 +521,8 @@ namespace QuavaLor
                     // mode and asks for the file resolution again through setZoom.
                     if (fm.frScale.ShowDialog() == DialogResult.OK)
                     {
-                        if (fm.frScale.tbMillim.Text == "")
+                        int mm;
+                        if (!int.TryParse(fm.frScale.tbMillim.Text, out mm) || mm <= 0)
                         {
                             MessageBox.Show("Не введено число миллиметров !");
                         }
@@ -539,7 +540,7 @@ namespace QuavaLor
                     }
                 }
 
-                // This throws on text that is not a number; zero is not checked.
+                // The loop above let only a positive whole number through.
                 int millim = Convert.ToInt32(fm.frScale.tbMillim.Text);
 
                 // Screen pixels per millimetre, unzoomed, rounded and multiplied by 10. For

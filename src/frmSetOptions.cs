@@ -432,9 +432,8 @@ namespace QuavaLor
 
 
                     Sets setCur;
-                    // The new set's ID is found again by its name, so the first set with that name
-                    // is the one taken.
-                    setCur = (from p in dbc.Sets where p.setName == tbName.Text select p).First();
+                    // The new set is found again by the ID it was given on save.
+                    setCur = (from p in dbc.Sets where p.ID == s.ID select p).First();
                     fm.curSetID = setCur.ID;
                     fm.curSetName = setCur.setName;
 
@@ -577,9 +576,9 @@ namespace QuavaLor
               Close();
         }
         /// <summary>
-        /// Swaps the rubric in slot 1: the previous one (oldR1) is dropped from addRubr and offered
-        /// again in the other two boxes. The new one is removed from them, so one rubric cannot
-        /// fill two slots.
+        /// Swaps the rubric in slot 1: the previous one (oldR1) is dropped from addRubr, returned to
+        /// the free pool and offered again in the other two boxes. The new one is removed from
+        /// them, so one rubric cannot fill two slots.
         /// </summary>
         private void cbRubr1_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -592,6 +591,7 @@ namespace QuavaLor
                     {
                         if (ad.rubrId == r.ID && ad.number == 1) { addRubr.Remove(ad); break; }
                     }
+                    fm.freeRubr.Add(r.ID);
                     cbRubr2.Items.Add(r.rubrName);
                     cbRubr3.Items.Add(r.rubrName);
                 }
@@ -626,6 +626,7 @@ namespace QuavaLor
                     {
                         if (ad.rubrId == r.ID && ad.number == 2) { addRubr.Remove(ad); break; }
                     }
+                    fm.freeRubr.Add(r.ID);
 
                     cbRubr1.Items.Add(r.rubrName);
                     cbRubr3.Items.Add(r.rubrName);
@@ -659,6 +660,7 @@ namespace QuavaLor
                     {
                         if (ad.rubrId == r.ID && ad.number == 3) { addRubr.Remove(ad); break; }
                     }
+                    fm.freeRubr.Add(r.ID);
 
                     cbRubr1.Items.Add(r.rubrName);
                     cbRubr2.Items.Add(r.rubrName);

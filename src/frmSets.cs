@@ -192,13 +192,13 @@ namespace QuavaLor
                         collector.SaveChanges();
                     }
                 }
+                // Only after a delete: curSetID becomes 0 and the buttons hide until a new
+                // selection sets them again.
+                this.fm.Text = this.fm.PROGRAM_NAME;
+                this.fm.curSetID = 0;
+                this.butOpen.Visible = false;
+                this.butDelete.Visible = false;
             }
-            // This runs even when the user answers No. curSetID becomes 0 and the buttons hide
-            // until a new selection sets them again.
-            this.fm.Text = this.fm.PROGRAM_NAME;
-            this.fm.curSetID = 0;
-            this.butOpen.Visible = false;
-            this.butDelete.Visible = false;
         }
 
         private void listSets_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -214,6 +214,8 @@ namespace QuavaLor
 
         private void listSets_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
+            // No label means the edit was cancelled or left unchanged, so there is nothing to rename.
+            if (e.Label == null) return;
             // Only an empty label or a single space is rejected here.
             if ((e.Label == "") || (e.Label == " "))
             {
@@ -292,6 +294,7 @@ namespace QuavaLor
             this.listSets.Columns.AddRange(new ColumnHeader[] { this.setName, this.columnHeader1 });
             this.listSets.FullRowSelect = true;
             this.listSets.HeaderStyle = ColumnHeaderStyle.None;
+            this.listSets.LabelEdit = true;
             this.listSets.Location = new Point(-1, -1);
             this.listSets.MultiSelect = false;
             this.listSets.Name = "listSets";

@@ -142,15 +142,16 @@ namespace QuavaLor.Tests
             Open(fm, a, Ui.Press(DialogResult.Yes));
             var fp = fm.fp;
             Assert.Empty(new dbCollector().Files);   // written only when the measure ends
-            Action<int, string> measure = (mm, dist) =>
+            Func<string, Action<Form>> said = dist => f => { fm.frScale.tbMillim.Text = dist; f.DialogResult = DialogResult.OK; };
+            Func<int, Action<Form>[], List<string>> measure = (mm, answers) =>
             {
                 Ui.Call(fp, "butScale_Click", null, EventArgs.Empty);
                 Point p1 = Screen(fp, 500, 1000), p2 = Screen(fp, 500 + 8 * mm, 1000);
                 Ui.Answer(() => Mouse(fp, "Up", MouseButtons.Left, p1.X, p1.Y));   // the first point asks nothing
                 Mouse(fp, "Move", MouseButtons.None, p2.X, p2.Y);
-                Ui.Answer(() => Mouse(fp, "Up", MouseButtons.Left, p2.X, p2.Y), f => { fm.frScale.tbMillim.Text = dist; f.DialogResult = DialogResult.OK; });
+                return Ui.Answer(() => Mouse(fp, "Up", MouseButtons.Left, p2.X, p2.Y), answers);
             };
-            measure(200, "200");
+            measure(200, new[] { said("200") });
             using (var db = new dbCollector())
             {
                 var f = db.Files.Single();
@@ -160,7 +161,9 @@ namespace QuavaLor.Tests
             string shown = null;
             Ui.Answer(() => Ui.Call(fp, "butEditFile_Click", null, EventArgs.Empty), f => { shown = fm.ffp.lbZoom.Text; f.DialogResult = DialogResult.Yes; });
             Assert.Equal("8 пикс/мм", shown);
-            measure(200, "100");
+            // "0" and a word are refused, and the distance is asked again.
+            var seen = measure(200, new[] { said("0"), OkThen(fm.frScale, said("сто")), OkThen(fm.frScale, said("100")) });
+            Assert.Equal(new[] { "Не введено число миллиметров !", "Не введено число миллиметров !" }, seen.Skip(1));
             using (var db = new dbCollector())
             {
                 var f = db.Files.Single();
@@ -355,6 +358,44 @@ namespace QuavaLor.Tests
             Ui.Answer(() => Ui.Call(fp, "frmPreset_KeyDown", fp, new KeyEventArgs(Keys.Z | Keys.Alt)), Ui.Press(DialogResult.Cancel));
             Assert.Single(new dbCollector().Cells);
             Assert.True(fp.butSave.Visible);
+            Done(fm);
+        }
+
+        [Fact]
+        public void UntickedCategoryLeavesItsRubricUnassignedAndClosingDropsIt()
+        {
+            string img;
+            var fm = NewMain(out img);
+            Open(fm, Jpg(img, "a.jpg", 800, 600), Dpi("300"));
+            var fp = fm.fp;
+            Ui.Call(fp, "butMark_Click", null, EventArgs.Empty);
+            Mouse(fp, "Down", MouseButtons.Left, 300, 200);
+            Mouse(fp, "Move", MouseButtons.Left, 500, 400);
+            Mouse(fp, "Up", MouseButtons.Left, 500, 400);
+            string shown = null;
+            string[] left = null;
+            Action<Form> options = f => f.BeginInvoke(new Action(() =>
+            {
+                Ui.Call(f, "butCat_Click", null, EventArgs.Empty);
+                shown = Ui.Get<TextBox>(f, "tbCategor").Text;
+                f.DialogResult = DialogResult.Cancel;
+            }));
+            Action<Form> untick = f => f.BeginInvoke(new Action(() =>   // "Форма" → its ticked "круг" clicked off, then close
+            {
+                Ui.Get<ListView>(f, "listRubr").Items.Cast<ListViewItem>().Single(i => i.Text == "Форма").Selected = true;
+                Ui.Get<ListView>(f, "listCateg").Items.Cast<ListViewItem>().Single(i => i.Text == "круг").Checked = false;
+                f.DialogResult = DialogResult.Cancel;
+            }));
+            Action<Form> stays = m => OkThen(fm.fcc, f =>
+            {
+                left = Ui.Get<ListView>(f, "listRubr").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                f.DialogResult = DialogResult.Cancel;
+            })(m);
+            var seen = Ui.Answer(() => Ui.Call(fp, "butSaveAs_Click", null, EventArgs.Empty), options, untick, stays);
+            Assert.Equal("В рубрике \"Форма\" не назначена категория.", seen[2]);
+            Assert.Equal(new[] { "Цвет" }, left);
+            Assert.Equal("Цвет - красный\r\n", shown);
+            Assert.Empty(new dbCollector().Cells);
             Done(fm);
         }
 

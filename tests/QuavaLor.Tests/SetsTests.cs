@@ -55,12 +55,15 @@ namespace QuavaLor.Tests
                 // Удалить: "No" keeps everything, "Yes" removes the set and all its rows, and no other set's.
                 int[] afterNo = null;
                 string[] left = null;
+                string titleAfterNo = null;
+                int idAfterNo = 0;
                 seen = Ui.Answer(() => Ui.Call(fm, "mnSet_Click", null, EventArgs.Empty),
                     Later<frmSets>(s =>
                     {
                         Select(s, "A");
                         Ui.Call(s, "butDelete_Click", null, EventArgs.Empty);
                         afterNo = RowsOf(a);
+                        idAfterNo = fm.curSetID; titleAfterNo = fm.Text;
                         Select(s, "B"); Select(s, "A");
                         Ui.Call(s, "butDelete_Click", null, EventArgs.Empty);
                         left = Ui.Get<ListView>(s, "listSets").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
@@ -69,6 +72,9 @@ namespace QuavaLor.Tests
                     Ui.Press(DialogResult.No), Ui.Press(DialogResult.Yes), Ui.Press(DialogResult.No));
                 Assert.Equal("Удалить набор \"A\" ?", seen[1]);
                 Assert.Equal(rowsA, afterNo);
+                // "No" leaves the set chosen, so a double click still opens it.
+                Assert.Equal(a, idAfterNo);
+                Assert.Equal("Набор - \"A\" - (Ячеек : 2)", titleAfterNo);
                 Assert.Equal(new[] { "B" }, left);
                 Assert.Equal(new int[9], RowsOf(a));
                 Assert.Equal(rowsB, RowsOf(b));
@@ -276,6 +282,43 @@ namespace QuavaLor.Tests
                 Assert.Equal(new[] { "Зелёный", "Зелёный", "Зелёный" }, CellCategories(a));
                 using (var db = new dbCollector())
                     Assert.Equal(Cat("Зелёный"), db.Cat4Set.Single(p => p.setId == a).catId);
+                Done(fm);
+            }
+        }
+
+        [Fact]
+        public void NewSetNamedLikeAnotherGetsItsOwnRubricsAndASwappedSlotRubricIsFreeAgain()
+        {
+            Ui.FreshDb();
+            int color = Rubric("Цвет", "Красный", "Синий");
+            Rubric("Размер", "Малый"); int weight = Rubric("Вес", "Лёгкий");
+            int old = NewSet("A");
+            string[] offered = null;
+            using (var fm = new frmMain())
+            {
+                Ui.Answer(() => Ui.Call(fm, "mnSet_Click", null, EventArgs.Empty),
+                    Later<frmSets>(s => { Ui.Call(s, "butNew_Click", null, EventArgs.Empty); s.DialogResult = DialogResult.OK; }),
+                    Later<frmSetOptions>(o =>
+                    {
+                        Ui.Get<TextBox>(o, "tbName").Text = "A";
+                        AddMain(fm, o, "Цвет", "Синий");
+                        var tabs = Ui.Get<TabControl>(o, "tabControl1");
+                        tabs.SelectedIndex = 1;
+                        Ui.Get<ComboBox>(o, "cbRubr1").SelectedItem = "Размер";
+                        Ui.Get<ComboBox>(o, "cbRubr1").SelectedItem = "Вес";
+                        tabs.SelectedIndex = 0; tabs.SelectedIndex = 1;
+                        offered = Ui.Get<ComboBox>(o, "cbRubr2").Items.Cast<string>().ToArray();
+                        Ui.Call(o, "butExit_Click", null, EventArgs.Empty);
+                    }));
+                Assert.Equal(new[] { "Размер" }, offered);
+                int made = fm.curSetID;
+                Assert.NotEqual(old, made);
+                using (var db = new dbCollector())
+                {
+                    Assert.DoesNotContain(db.Rubr4Set, p => p.setId == old);
+                    Assert.Equal(new[] { color }, db.Rubr4Set.Where(p => p.setId == made).Select(p => p.rubrId));
+                    Assert.Equal(new[] { weight }, db.AdditionRubric.Where(p => p.setId == made).Select(p => p.rubrId));
+                }
                 Done(fm);
             }
         }
