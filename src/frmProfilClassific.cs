@@ -66,7 +66,8 @@ namespace QuavaLor
                 context.Profilies.Add(prof);
                 context.SaveChanges();
 
-                Profilies prof2 = context.Profilies.Where(pp => pp.profName == "").First();
+                // SaveChanges gave the new row its ID; another unnamed profile may already exist.
+                Profilies prof2 = context.Profilies.Find(prof.ID);
                 idProf = prof2.ID;
                 strProf = prof2.profName;
                 context.SaveChanges();

@@ -395,15 +395,22 @@ namespace QuavaLor.Tests
         {
             Seed();
             int prof = Store(new Profilies { profName = "Имя" }, "A");
+            int left = Store(new Profilies { profName = "" }, "B");    // left unnamed by an earlier run
             var fm = new frmMain();
             try
             {
                 Open(fm, prof, f => Ui.Call(f, "butSave_Click", null, EventArgs.Empty), Ui.Press(DialogResult.Cancel));
                 using (var db = new dbCollector()) Assert.Equal("Имя", db.Profilies.Find(prof).profName);
                 var fpc = Profiles(fm, 0);
-                Answer(() => Ui.Call(fpc, "butCreate_Click", null, EventArgs.Empty),
-                    Drive(f => { Ui.Call(f, "butSave_Click", null, EventArgs.Empty); f.Close(); }), Ui.Press(DialogResult.Cancel), Ui.Press(DialogResult.No));
-                using (var db = new dbCollector()) Assert.Equal(new[] { prof }, db.Profilies.Select(p => p.ID));
+                // "Создать" opens the new row, not the earlier unnamed one, and only it is dropped.
+                int assigned = -1;
+                Answer(() => Ui.Call(fpc, "butCreate_Click", null, EventArgs.Empty), Drive(f =>
+                {
+                    assigned = Ui.Get<ListView>(f, "listProfilSets").Items.Count;
+                    Ui.Call(f, "butSave_Click", null, EventArgs.Empty); f.Close();
+                }), Ui.Press(DialogResult.Cancel), Ui.Press(DialogResult.No));
+                Assert.Equal(0, assigned);
+                using (var db = new dbCollector()) Assert.Equal(new[] { prof, left }, db.Profilies.Select(p => p.ID));
             }
             finally { Done(fm); }
         }
