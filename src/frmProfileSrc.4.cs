@@ -262,7 +262,8 @@ namespace QuavaLor
                 arF4.Clear();
 
                 // arF1 holds the running result, seeded from category filter 1 and empty when that
-                // filter is not set.
+                // filter is not set. Until some filter is set, the next one's hits join it as under
+                // OR, since AND with no filter before it has nothing to narrow.
                 foreach (int id in arFilter1)
                     arF1.Add(id);
 
@@ -273,7 +274,7 @@ namespace QuavaLor
                         // rbAnd1 joins filter 1 with filter 2, rbAnd2 joins the running result
                         // with filter 3, and so on. Steps run strictly from left to right, so "A
                         // AND B OR C" means "(A AND B) OR C".
-                        if (rbAnd1.Checked)
+                        if (rbAnd1.Checked && bCatFilter1)
                         {
                             // Iterates over a copy because removing from an ArrayList while
                             // enumerating it throws InvalidOperationException.
@@ -299,7 +300,7 @@ namespace QuavaLor
                 {
                     if (arFilter3.Count != 0)
                     {
-                        if (rbAnd2.Checked)
+                        if (rbAnd2.Checked && (bCatFilter1 || bCatFilter2))
                         {
                             foreach (int id in arF1.ToArray())
                                 if (!arFilter3.Contains(id)) arF1.Remove(id);
@@ -322,7 +323,7 @@ namespace QuavaLor
                     if (arFilter4.Count != 0)
                     {
 
-                        if (rbAnd3.Checked)
+                        if (rbAnd3.Checked && (bCatFilter1 || bCatFilter2 || bCatFilter3))
                         {
                             foreach (int id in arF1.ToArray())
                                 if (!arFilter4.Contains(id)) arF1.Remove(id);
@@ -346,7 +347,7 @@ namespace QuavaLor
                     if (arFilter5.Count != 0)
                     {
 
-                        if (rbAnd4.Checked)
+                        if (rbAnd4.Checked && (bCatFilter1 || bCatFilter2 || bCatFilter3 || bCatFilter4))
                         {
                             foreach (int id in arF1.ToArray())
                                 if (!arFilter5.Contains(id)) arF1.Remove(id);
@@ -382,7 +383,9 @@ namespace QuavaLor
 
                 arFilter.Clear();
 
-                if (arFilterName.Count != 0)
+                // fm.bFilter is still set only by a filled name box: a name that matched nothing
+                // leaves nothing to intersect with the categories.
+                if (fm.bFilter)
                 {
                     if (arF.Count != 0)
                     {

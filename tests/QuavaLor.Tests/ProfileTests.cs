@@ -66,7 +66,10 @@ namespace QuavaLor.Tests
             }
         }
 
-        /// <summary>Stores a profile over the given sets, with its category filters as "rubric:category".</summary>
+        /// <summary>
+        /// Stores a profile over the given sets, with its category filters as "rubric:category";
+        /// "rubric:" is a filter rubric with no category chosen.
+        /// </summary>
         int Store(Profilies p, string sets, params string[] filters)
         {
             int[] rf = filters.Select(f => id[f.Split(':')[0]]).Distinct().Concat(new int[5]).ToArray();
@@ -76,7 +79,7 @@ namespace QuavaLor.Tests
                 db.Profilies.Add(p); db.SaveChanges();
                 foreach (string s in sets.Split(' '))
                     db.ProfiliesSets.Add(new ProfiliesSets { profId = p.ID, setId = id[s] });
-                foreach (string f in filters)
+                foreach (string f in filters.Where(f => !f.EndsWith(":")))
                     db.Filters.Add(new Filters { profId = p.ID, rubrId = id[f.Split(':')[0]], catId = id[f.Split(':')[1]] });
                 db.SaveChanges();
                 return p.ID;
@@ -324,6 +327,7 @@ namespace QuavaLor.Tests
             int names = Store(new Profilies { profName = "Имена", NameFilter1 = "a1", NameFilter3 = "b2" }, "A B");
             int none = Store(new Profilies { profName = "Нет", NameFilter1 = "a" }, "A B");
             int both = Store(new Profilies { profName = "Имя и категория", NameFilter1 = "a1", NameFilter2 = "b1" }, "A B", "Цвет:Синий");
+            int unmatched = Store(new Profilies { profName = "Чужое имя", NameFilter1 = "zz" }, "A B", "Цвет:Красный");
             var fm = new frmMain();
             try
             {
@@ -331,6 +335,8 @@ namespace QuavaLor.Tests
                 Assert.Equal("ФИЛЬТР ", fm.fvpr.Text);
                 Assert.Empty(Cards(fm, none));
                 Assert.Equal(new[] { "b1B" }, Cards(fm, both));
+                // A name that matches no cell is not dropped for the category's hits.
+                Assert.Empty(Cards(fm, unmatched));
             }
             finally { Done(fm); }
         }
@@ -343,12 +349,15 @@ namespace QuavaLor.Tests
             int or = Store(new Profilies { profName = "ИЛИ" }, "A B", "Форма:Круг", "Цвет:Красный");
             int chain = Store(new Profilies { profName = "И, ИЛИ", RubrAnd1 = true }, "A B", "Форма:Круг", "Цвет:Красный", "Размер:Большой");
             int empty = Store(new Profilies { profName = "Пусто", Vol1 = id["Форма"], RubrAnd1 = true }, "A B", "Форма:Треугольник", "Цвет:Красный");
+            int second = Store(new Profilies { profName = "Второй", RubrAnd1 = true }, "A B", "Форма:", "Цвет:Красный");
             var fm = new frmMain();
             try
             {
                 Assert.Equal(new[] { "a1A" }, Cards(fm, and));
                 Assert.Equal(new[] { "a1A", "b1B", "b2B" }, Cards(fm, or));
                 Assert.Equal(new[] { "a1A", "a2A" }, Cards(fm, chain));
+                // AND after a filter with no category chosen takes the next filter's hits.
+                Assert.Equal(new[] { "a1A", "b2B" }, Cards(fm, second));
                 // Categories that meet in no cell show no cells, not the tree of all of them.
                 Assert.Empty(Cards(fm, empty));
                 Assert.Equal("ФИЛЬТР ", fm.fvpr.Text);
