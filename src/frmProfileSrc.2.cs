@@ -123,10 +123,12 @@ namespace QuavaLor
                     // rubricVol holds the IDs not chosen at any level, and r1..r5 hold the chosen
                     // IDs, with 0 meaning none. Each ID is in only one of these at a time.
                     rubricVol.Remove(r1);
+                    // cb1 also gets back the lower choices returned above, which its list lacked.
                     foreach (int i in rubricVol)
                     {
                         Rubrics r = ct.Rubrics.Find(i);
                         cb2.Items.Add(r.rubrName);
+                        if (!cb1.Items.Contains(r.rubrName)) cb1.Items.Add(r.rubrName);
                     }
                 }
                 cb2.Enabled = true;
@@ -136,11 +138,12 @@ namespace QuavaLor
         private void cb1_TextChanged(object sender, EventArgs e)
         {
             bProfile = true;
-            // An emptied cb1 undoes the whole chain. All five IDs go back to the pool, and cb1 is
-            // refilled with every rubric.
+            // An emptied cb1 undoes the whole chain. Every chosen ID goes back to the pool, and cb1
+            // is refilled with every rubric.
             if (cb1.Text == "")
             {
-                rubricVol.Add(r1);
+                if (r1 != 0)
+                    rubricVol.Add(r1);
                 cb2.Items.Clear();
                 if (r2 != 0)
                     rubricVol.Add(r2);
@@ -235,9 +238,12 @@ namespace QuavaLor
                 {
                     // Clearing cb2 returns r2 and any lower choices to the pool. The upper lists
                     // get them back one by one rather than being rebuilt from the pool.
-                    rubricVol.Add(r2);
-                    Rubrics r = ct.Rubrics.Find(r2);
-                    cb1.Items.Add(r.rubrName);
+                    if (r2 != 0)
+                    {
+                        rubricVol.Add(r2);
+                        Rubrics r = ct.Rubrics.Find(r2);
+                        cb1.Items.Add(r.rubrName);
+                    }
                     cb3.Items.Clear();
                     if (r3 != 0)
                     {
@@ -331,10 +337,13 @@ namespace QuavaLor
             {
                 using (dbCollector ct = new dbCollector())
                 {
-                    rubricVol.Add(r3);
-                    Rubrics r = ct.Rubrics.Find(r3);
-                    cb1.Items.Add(r.rubrName);
-                    cb2.Items.Add(r.rubrName);
+                    if (r3 != 0)
+                    {
+                        rubricVol.Add(r3);
+                        Rubrics r = ct.Rubrics.Find(r3);
+                        cb1.Items.Add(r.rubrName);
+                        cb2.Items.Add(r.rubrName);
+                    }
 
                     cb4.Items.Clear();
                     if (r4 != 0)
@@ -415,11 +424,14 @@ namespace QuavaLor
             {
                 using (dbCollector ct = new dbCollector())
                 {
-                    rubricVol.Add(r4);
-                    Rubrics rb4 = ct.Rubrics.Find(r4);
-                    cb1.Items.Add(rb4.rubrName);
-                    cb2.Items.Add(rb4.rubrName);
-                    cb3.Items.Add(rb4.rubrName);
+                    if (r4 != 0)
+                    {
+                        rubricVol.Add(r4);
+                        Rubrics rb4 = ct.Rubrics.Find(r4);
+                        cb1.Items.Add(rb4.rubrName);
+                        cb2.Items.Add(rb4.rubrName);
+                        cb3.Items.Add(rb4.rubrName);
+                    }
                     cb5.Items.Clear();
                     if (r5 != 0)
                     {

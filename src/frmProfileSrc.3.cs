@@ -84,14 +84,18 @@ namespace QuavaLor
                 using (var db = new dbCollector())
                 {
                     
-                    // Clearing cb5 returns its volume to the pool and to all five lists.
-                    rubricVol.Add(r5);                  // поместить r5 в список
-                    Rubrics ru1 = db.Rubrics.Find(r5);
-                    cb1.Items.Add(ru1.rubrName);
-                    cb2.Items.Add(ru1.rubrName);
-                    cb3.Items.Add(ru1.rubrName);
-                    cb4.Items.Add(ru1.rubrName);
-                    cb5.Items.Add(ru1.rubrName);
+                    // Clearing cb5 returns its volume, if any, to the pool and to each list that
+                    // lacks it; cb5 kept it in its own list.
+                    if (r5 != 0)
+                    {
+                        rubricVol.Add(r5);                  // поместить r5 в список
+                        Rubrics ru1 = db.Rubrics.Find(r5);
+                        cb1.Items.Add(ru1.rubrName);
+                        cb2.Items.Add(ru1.rubrName);
+                        cb3.Items.Add(ru1.rubrName);
+                        cb4.Items.Add(ru1.rubrName);
+                        if (!cb5.Items.Contains(ru1.rubrName)) cb5.Items.Add(ru1.rubrName);
+                    }
                     // 0 means no volume in a slot; r1 is tested against 0 the same way when the
                     // profile is viewed.
                     r5 = 0;

@@ -264,17 +264,15 @@ namespace QuavaLor
             curFilter = 1;
             using (dbCollector dbC = new dbCollector())
             {
-                // Zero marks an empty slot and is never put into the pool.
-                if (oldRubr[0] != 0)
-                {
-                    rubricFilter.Add(oldRubr[0]);
-                }
-
                 // The rubric is found by its display name and the first match wins, so of two
                 // rubrics sharing a name only one can be chosen here.
                 Rubrics r = dbC.Rubrics.Where(p => p.rubrName == cbRubr1.Text).FirstOrDefault();
                 if (r != null)
                 {
+                    // The slot gives its rubric back only when it takes another: a text that names
+                    // no rubric leaves it held. Zero marks an empty slot and is never put into the
+                    // pool.
+                    if (oldRubr[0] != 0) rubricFilter.Add(oldRubr[0]);
                     rubricFilter.Remove(r.ID);
                     lvCatLoad(r.ID);
                     oldRubr[0] = r.ID;
@@ -331,14 +329,10 @@ namespace QuavaLor
             curFilter = 2;
             using (dbCollector dbC = new dbCollector())
             {
-                if (oldRubr[1] != 0)
-                {
-                    rubricFilter.Add(oldRubr[1]);
-                }
-
                 Rubrics r = dbC.Rubrics.Where(p => p.rubrName == cbRubr2.Text).FirstOrDefault();
                 if (r != null)
                 {
+                    if (oldRubr[1] != 0) rubricFilter.Add(oldRubr[1]);
                     rubricFilter.Remove(r.ID);
                     lvCatLoad(r.ID);
                     oldRubr[1] = r.ID;
@@ -386,14 +380,10 @@ namespace QuavaLor
             curFilter = 3;
             using (dbCollector dbC = new dbCollector())
             {
-                if (oldRubr[2] != 0)
-                {
-                    rubricFilter.Add(oldRubr[2]);
-                }
-
                 Rubrics r = dbC.Rubrics.Where(p => p.rubrName == cbRubr3.Text).FirstOrDefault();
                 if (r != null)
                 {
+                    if (oldRubr[2] != 0) rubricFilter.Add(oldRubr[2]);
                     rubricFilter.Remove(r.ID);
                     lvCatLoad(r.ID);
                     oldRubr[2] = r.ID;
@@ -441,14 +431,10 @@ namespace QuavaLor
             curFilter = 4;
             using (dbCollector dbC = new dbCollector())
             {
-                if (oldRubr[3] != 0)
-                {
-                    rubricFilter.Add(oldRubr[3]);
-                }
-
                 Rubrics r = dbC.Rubrics.Where(p => p.rubrName == cbRubr4.Text).FirstOrDefault();
                 if (r != null)
                 {
+                    if (oldRubr[3] != 0) rubricFilter.Add(oldRubr[3]);
                     rubricFilter.Remove(r.ID);
 
                     lvCatLoad(r.ID);
@@ -498,14 +484,10 @@ namespace QuavaLor
             curFilter = 5;
             using (dbCollector dbC = new dbCollector())
             {
-                if (oldRubr[4] != 0)
-                {
-                    rubricFilter.Add(oldRubr[4]);
-                }
-
                 Rubrics r = dbC.Rubrics.Where(p => p.rubrName == cbRubr5.Text).FirstOrDefault();
                 if (r != null)
                 {
+                    if (oldRubr[4] != 0) rubricFilter.Add(oldRubr[4]);
                     rubricFilter.Remove(r.ID);
                     lvCatLoad(r.ID);
                     // Slot 5 is the last, so nothing further is revealed.
@@ -676,7 +658,7 @@ namespace QuavaLor
 
 
                     // cbRubr1 and cbRubr2 are rebuilt from the pool after the freed rubrics have
-                    // joined it.
+                    // joined it, and cbRubr1 gets back the rubric slot 1 still holds.
                     cbRubr1.Items.Clear();
                     cbRubr2.Items.Clear();
                     foreach (int id in rubricFilter)
@@ -685,6 +667,7 @@ namespace QuavaLor
                         this.cbRubr1.Items.Add(r.rubrName);
                         this.cbRubr2.Items.Add(r.rubrName);
                     }
+                    if (oldRubr[0] != 0) cbRubr1.Items.Add(dbC.Rubrics.Find(oldRubr[0]).rubrName);
 
                     // Only slots 2 to 5 become empty; oldRubr[0] is kept.
                     oldRubr[1] = 0;
@@ -749,7 +732,7 @@ namespace QuavaLor
                     }
 
                     // The first three combos are rebuilt from the pool once the freed rubrics are
-                    // back in it.
+                    // back in it, and cbRubr1 and cbRubr2 get back the rubrics their slots hold.
                     cbRubr1.Items.Clear();
                     cbRubr2.Items.Clear();
                     cbRubr3.Items.Clear();
@@ -760,6 +743,8 @@ namespace QuavaLor
                         this.cbRubr2.Items.Add(r1.rubrName);
                         this.cbRubr3.Items.Add(r1.rubrName);
                     }
+                    if (oldRubr[0] != 0) cbRubr1.Items.Add(dbC.Rubrics.Find(oldRubr[0]).rubrName);
+                    if (oldRubr[1] != 0) cbRubr2.Items.Add(dbC.Rubrics.Find(oldRubr[1]).rubrName);
 
                     // Only slots 3 to 5 become empty; oldRubr[0] and oldRubr[1] are kept.
                     oldRubr[2] = 0;

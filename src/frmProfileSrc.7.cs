@@ -48,17 +48,20 @@ namespace QuavaLor
                     
                     
                     //Рубрика 4 очищена рубрикой 3-й
-                    rubricFilter.Add(oldRubr[3]);//rubricFilter будет содержать исх. значения 
+                    if (oldRubr[3] != 0)
+                    {
+                        rubricFilter.Add(oldRubr[3]);//rubricFilter будет содержать исх. значения 
 
-                    //рубрики-объекты
-                    Rubrics rr3 = db.Rubrics.Find(oldRubr[3]);
+                        //рубрики-объекты
+                        Rubrics rr3 = db.Rubrics.Find(oldRubr[3]);
 
-                    //Добавляем в списки Item значения рубрик-объектов
-                    cbRubr1.Items.Add(rr3.rubrName);
+                        //Добавляем в списки Item значения рубрик-объектов
+                        cbRubr1.Items.Add(rr3.rubrName);
 
-                    cbRubr2.Items.Add(rr3.rubrName);
+                        cbRubr2.Items.Add(rr3.rubrName);
 
-                    cbRubr3.Items.Add(rr3.rubrName);
+                        cbRubr3.Items.Add(rr3.rubrName);
+                    }
 
                     // Zero in oldRubr means no heading was stored for that level, so only a
                     // non-zero value is looked up and added.
@@ -82,7 +85,8 @@ namespace QuavaLor
                     foreach (int i in rubricFilter)
                     {
                         // The heading lists are rebuilt from every id held in rubricFilter, so
-                        // each list shows all headings collected so far.
+                        // each list shows all free headings; below, headings 1-3 get back the
+                        // ones their slots hold.
                         Rubrics rr = db.Rubrics.Find(i);
 
                         cbRubr1.Items.Add(rr.rubrName);
@@ -94,6 +98,9 @@ namespace QuavaLor
                         cbRubr4.Items.Add(rr.rubrName);
 
                     }
+                    if (oldRubr[0] != 0) cbRubr1.Items.Add(db.Rubrics.Find(oldRubr[0]).rubrName);
+                    if (oldRubr[1] != 0) cbRubr2.Items.Add(db.Rubrics.Find(oldRubr[1]).rubrName);
+                    if (oldRubr[2] != 0) cbRubr3.Items.Add(db.Rubrics.Find(oldRubr[2]).rubrName);
          
                     // Resetting to 0 marks levels 3 and 4 as having no stored heading, which the
                     // non-zero check relies on next time.
@@ -126,18 +133,21 @@ namespace QuavaLor
                     
                     
                     //Рубрика 5 очищена рубрикой 4-й
-                    rubricFilter.Add(oldRubr[4]);//rubricFilter будет содержать исх. значения 
-                    //рубрики-объекты
-                    Rubrics rr4 = db.Rubrics.Find(oldRubr[4]);
+                    if (oldRubr[4] != 0)
+                    {
+                        rubricFilter.Add(oldRubr[4]);//rubricFilter будет содержать исх. значения 
+                        //рубрики-объекты
+                        Rubrics rr4 = db.Rubrics.Find(oldRubr[4]);
 
-                    //Добавляем в списки Item знач. рубрик-объектов
-                    cbRubr1.Items.Add(rr4.rubrName);
+                        //Добавляем в списки Item знач. рубрик-объектов
+                        cbRubr1.Items.Add(rr4.rubrName);
 
-                    cbRubr2.Items.Add(rr4.rubrName);
+                        cbRubr2.Items.Add(rr4.rubrName);
 
-                    cbRubr3.Items.Add(rr4.rubrName);
+                        cbRubr3.Items.Add(rr4.rubrName);
 
-                    cbRubr4.Items.Add(rr4.rubrName);
+                        cbRubr4.Items.Add(rr4.rubrName);
+                    }
 
                     cbRubr1.Items.Clear();
 
@@ -163,6 +173,11 @@ namespace QuavaLor
 
                         cbRubr5.Items.Add(rr.rubrName);
                     }
+                    // Headings 1-4 keep the ones their slots hold.
+                    if (oldRubr[0] != 0) cbRubr1.Items.Add(db.Rubrics.Find(oldRubr[0]).rubrName);
+                    if (oldRubr[1] != 0) cbRubr2.Items.Add(db.Rubrics.Find(oldRubr[1]).rubrName);
+                    if (oldRubr[2] != 0) cbRubr3.Items.Add(db.Rubrics.Find(oldRubr[2]).rubrName);
+                    if (oldRubr[3] != 0) cbRubr4.Items.Add(db.Rubrics.Find(oldRubr[3]).rubrName);
                     
                     // Resetting to 0 marks level 4 as having no stored heading.
                     oldRubr[4] = 0;//Сбрасываем в 0 посл. зн.

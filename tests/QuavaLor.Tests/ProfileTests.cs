@@ -457,6 +457,74 @@ namespace QuavaLor.Tests
             finally { Done(fm); }
         }
 
+        [Fact]
+        public void EmptyingALevelOrFilterBoxKeepsEveryChoiceOnOffer()
+        {
+            Seed();
+            using (var db = new dbCollector())
+            {
+                var r = new Rubrics { rubrName = "Материал" };
+                db.Rubrics.Add(r); db.SaveChanges(); id[r.rubrName] = r.ID;
+                var c = new Categories { catName = "Дерево", rubrId = r.ID };
+                db.Categories.Add(c); db.SaveChanges();
+                db.Cat4Cell.Add(new Cat4Cell { setId = id["A"], cellId = id["a1A"], catId = c.ID, rubrId = r.ID }); db.SaveChanges();
+            }
+            int prof = Store(new Profilies { profName = "Поля" }, "A B");
+            string[] rubrics = { "Форма", "Цвет", "Размер", "Материал" };
+            var fm = new frmMain();
+            try
+            {
+                var levels = new List<string>(); var filters = new List<string>();
+                Open(fm, prof, f =>
+                {
+                    // "Уровни": each box emptied before a level is chosen in it.
+                    Ui.Get<TabControl>(f, "tabControl1").SelectedTab = Ui.Get<TabPage>(f, "tabVolume");
+                    for (int n = 1; n <= 5; n++)
+                    {
+                        var cb = Ui.Get<ComboBox>(f, "cb" + n);
+                        cb.Text = "";
+                        levels.Add(Items(cb));
+                        if (n <= 4) cb.SelectedItem = rubrics[n - 1];
+                    }
+                    // "Фильтр": a box emptied after a choice, or after a letter typed and taken back.
+                    Func<int, ComboBox> rubr = n => Ui.Get<ComboBox>(f, "cbRubr" + n);
+                    Func<int, string> upTo = k => string.Join(" ", Enumerable.Range(1, k).Select(n => Items(rubr(n))));
+                    rubr(1).SelectedItem = "Цвет";
+                    rubr(2).SelectedItem = "Размер";
+                    rubr(2).Text = "";
+                    filters.Add(upTo(2));
+                    rubr(2).SelectedItem = "Размер";
+                    rubr(3).SelectedItem = "Форма";
+                    rubr(3).Text = "";
+                    filters.Add(upTo(3));
+                    rubr(3).SelectedItem = "Форма";
+                    rubr(4).Text = "x"; rubr(4).Text = "";
+                    filters.Add(upTo(4));
+                    rubr(4).SelectedItem = "Материал";
+                    rubr(5).Text = "x"; rubr(5).Text = "";
+                    filters.Add(upTo(5));
+                    Ui.Call(f, "butSave_Click", null, EventArgs.Empty);
+                }, Ui.Press(DialogResult.OK));
+                Assert.Equal(new[] { "Материал,Размер,Форма,Цвет", "Материал,Размер,Цвет", "Материал,Размер", "Материал", "" }, levels);
+                // Each filter box lists the free rubrics and the one its own slot holds.
+                Assert.Equal(new[] { "Материал,Размер,Форма,Цвет Материал,Размер,Форма", "Материал,Форма,Цвет Материал,Размер,Форма Материал,Форма",
+                    "Материал,Цвет Материал,Размер Материал,Форма Материал", "Цвет Размер Форма Материал " }, filters);
+                using (var db = new dbCollector())
+                {
+                    var p = db.Profilies.Find(prof);
+                    Assert.Equal(rubrics.Select(r => id[r]).Concat(new[] { 0 }), new[] { p.Vol1, p.Vol2, p.Vol3, p.Vol4, p.Vol5 });
+                    Assert.Equal(new[] { "Цвет", "Размер", "Форма", "Материал" }.Select(r => id[r]), new[] { p.RubrFilter1, p.RubrFilter2, p.RubrFilter3, p.RubrFilter4 });
+                }
+            }
+            finally { Done(fm); }
+        }
+
+        /// <summary>A combo box's items in name order, comma-separated.</summary>
+        static string Items(ComboBox cb)
+        {
+            return string.Join(",", cb.Items.Cast<string>().OrderBy(s => s));
+        }
+
         /// <summary>Right click on the cell's card, as CellLoad placed it.</summary>
         void RightClick(frmViewProf v, string cell)
         {
