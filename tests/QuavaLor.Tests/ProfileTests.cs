@@ -66,7 +66,10 @@ namespace QuavaLor.Tests
             }
         }
 
-        /// <summary>Stores a profile over the given sets, with its category filters as "rubric:category".</summary>
+        /// <summary>
+        /// Stores a profile over the given sets, with its category filters as "rubric:category";
+        /// "rubric:" is a filter rubric with no category chosen.
+        /// </summary>
         int Store(Profilies p, string sets, params string[] filters)
         {
             int[] rf = filters.Select(f => id[f.Split(':')[0]]).Distinct().Concat(new int[5]).ToArray();
@@ -76,7 +79,7 @@ namespace QuavaLor.Tests
                 db.Profilies.Add(p); db.SaveChanges();
                 foreach (string s in sets.Split(' '))
                     db.ProfiliesSets.Add(new ProfiliesSets { profId = p.ID, setId = id[s] });
-                foreach (string f in filters)
+                foreach (string f in filters.Where(f => !f.EndsWith(":")))
                     db.Filters.Add(new Filters { profId = p.ID, rubrId = id[f.Split(':')[0]], catId = id[f.Split(':')[1]] });
                 db.SaveChanges();
                 return p.ID;
@@ -324,6 +327,7 @@ namespace QuavaLor.Tests
             int names = Store(new Profilies { profName = "Имена", NameFilter1 = "a1", NameFilter3 = "b2" }, "A B");
             int none = Store(new Profilies { profName = "Нет", NameFilter1 = "a" }, "A B");
             int both = Store(new Profilies { profName = "Имя и категория", NameFilter1 = "a1", NameFilter2 = "b1" }, "A B", "Цвет:Синий");
+            int unmatched = Store(new Profilies { profName = "Чужое имя", NameFilter1 = "zz" }, "A B", "Цвет:Красный");
             var fm = new frmMain();
             try
             {
@@ -331,6 +335,8 @@ namespace QuavaLor.Tests
                 Assert.Equal("ФИЛЬТР ", fm.fvpr.Text);
                 Assert.Empty(Cards(fm, none));
                 Assert.Equal(new[] { "b1B" }, Cards(fm, both));
+                // A name that matches no cell is not dropped for the category's hits.
+                Assert.Empty(Cards(fm, unmatched));
             }
             finally { Done(fm); }
         }
@@ -343,12 +349,15 @@ namespace QuavaLor.Tests
             int or = Store(new Profilies { profName = "ИЛИ" }, "A B", "Форма:Круг", "Цвет:Красный");
             int chain = Store(new Profilies { profName = "И, ИЛИ", RubrAnd1 = true }, "A B", "Форма:Круг", "Цвет:Красный", "Размер:Большой");
             int empty = Store(new Profilies { profName = "Пусто", Vol1 = id["Форма"], RubrAnd1 = true }, "A B", "Форма:Треугольник", "Цвет:Красный");
+            int second = Store(new Profilies { profName = "Второй", RubrAnd1 = true }, "A B", "Форма:", "Цвет:Красный");
             var fm = new frmMain();
             try
             {
                 Assert.Equal(new[] { "a1A" }, Cards(fm, and));
                 Assert.Equal(new[] { "a1A", "b1B", "b2B" }, Cards(fm, or));
                 Assert.Equal(new[] { "a1A", "a2A" }, Cards(fm, chain));
+                // AND after a filter with no category chosen takes the next filter's hits.
+                Assert.Equal(new[] { "a1A", "b2B" }, Cards(fm, second));
                 // Categories that meet in no cell show no cells, not the tree of all of them.
                 Assert.Empty(Cards(fm, empty));
                 Assert.Equal("ФИЛЬТР ", fm.fvpr.Text);
@@ -395,15 +404,22 @@ namespace QuavaLor.Tests
         {
             Seed();
             int prof = Store(new Profilies { profName = "Имя" }, "A");
+            int left = Store(new Profilies { profName = "" }, "B");    // left unnamed by an earlier run
             var fm = new frmMain();
             try
             {
                 Open(fm, prof, f => Ui.Call(f, "butSave_Click", null, EventArgs.Empty), Ui.Press(DialogResult.Cancel));
                 using (var db = new dbCollector()) Assert.Equal("Имя", db.Profilies.Find(prof).profName);
                 var fpc = Profiles(fm, 0);
-                Answer(() => Ui.Call(fpc, "butCreate_Click", null, EventArgs.Empty),
-                    Drive(f => { Ui.Call(f, "butSave_Click", null, EventArgs.Empty); f.Close(); }), Ui.Press(DialogResult.Cancel), Ui.Press(DialogResult.No));
-                using (var db = new dbCollector()) Assert.Equal(new[] { prof }, db.Profilies.Select(p => p.ID));
+                // "Создать" opens the new row, not the earlier unnamed one, and only it is dropped.
+                int assigned = -1;
+                Answer(() => Ui.Call(fpc, "butCreate_Click", null, EventArgs.Empty), Drive(f =>
+                {
+                    assigned = Ui.Get<ListView>(f, "listProfilSets").Items.Count;
+                    Ui.Call(f, "butSave_Click", null, EventArgs.Empty); f.Close();
+                }), Ui.Press(DialogResult.Cancel), Ui.Press(DialogResult.No));
+                Assert.Equal(0, assigned);
+                using (var db = new dbCollector()) Assert.Equal(new[] { prof, left }, db.Profilies.Select(p => p.ID));
             }
             finally { Done(fm); }
         }
@@ -439,6 +455,74 @@ namespace QuavaLor.Tests
                 }
             }
             finally { Done(fm); }
+        }
+
+        [Fact]
+        public void EmptyingALevelOrFilterBoxKeepsEveryChoiceOnOffer()
+        {
+            Seed();
+            using (var db = new dbCollector())
+            {
+                var r = new Rubrics { rubrName = "Материал" };
+                db.Rubrics.Add(r); db.SaveChanges(); id[r.rubrName] = r.ID;
+                var c = new Categories { catName = "Дерево", rubrId = r.ID };
+                db.Categories.Add(c); db.SaveChanges();
+                db.Cat4Cell.Add(new Cat4Cell { setId = id["A"], cellId = id["a1A"], catId = c.ID, rubrId = r.ID }); db.SaveChanges();
+            }
+            int prof = Store(new Profilies { profName = "Поля" }, "A B");
+            string[] rubrics = { "Форма", "Цвет", "Размер", "Материал" };
+            var fm = new frmMain();
+            try
+            {
+                var levels = new List<string>(); var filters = new List<string>();
+                Open(fm, prof, f =>
+                {
+                    // "Уровни": each box emptied before a level is chosen in it.
+                    Ui.Get<TabControl>(f, "tabControl1").SelectedTab = Ui.Get<TabPage>(f, "tabVolume");
+                    for (int n = 1; n <= 5; n++)
+                    {
+                        var cb = Ui.Get<ComboBox>(f, "cb" + n);
+                        cb.Text = "";
+                        levels.Add(Items(cb));
+                        if (n <= 4) cb.SelectedItem = rubrics[n - 1];
+                    }
+                    // "Фильтр": a box emptied after a choice, or after a letter typed and taken back.
+                    Func<int, ComboBox> rubr = n => Ui.Get<ComboBox>(f, "cbRubr" + n);
+                    Func<int, string> upTo = k => string.Join(" ", Enumerable.Range(1, k).Select(n => Items(rubr(n))));
+                    rubr(1).SelectedItem = "Цвет";
+                    rubr(2).SelectedItem = "Размер";
+                    rubr(2).Text = "";
+                    filters.Add(upTo(2));
+                    rubr(2).SelectedItem = "Размер";
+                    rubr(3).SelectedItem = "Форма";
+                    rubr(3).Text = "";
+                    filters.Add(upTo(3));
+                    rubr(3).SelectedItem = "Форма";
+                    rubr(4).Text = "x"; rubr(4).Text = "";
+                    filters.Add(upTo(4));
+                    rubr(4).SelectedItem = "Материал";
+                    rubr(5).Text = "x"; rubr(5).Text = "";
+                    filters.Add(upTo(5));
+                    Ui.Call(f, "butSave_Click", null, EventArgs.Empty);
+                }, Ui.Press(DialogResult.OK));
+                Assert.Equal(new[] { "Материал,Размер,Форма,Цвет", "Материал,Размер,Цвет", "Материал,Размер", "Материал", "" }, levels);
+                // Each filter box lists the free rubrics and the one its own slot holds.
+                Assert.Equal(new[] { "Материал,Размер,Форма,Цвет Материал,Размер,Форма", "Материал,Форма,Цвет Материал,Размер,Форма Материал,Форма",
+                    "Материал,Цвет Материал,Размер Материал,Форма Материал", "Цвет Размер Форма Материал " }, filters);
+                using (var db = new dbCollector())
+                {
+                    var p = db.Profilies.Find(prof);
+                    Assert.Equal(rubrics.Select(r => id[r]).Concat(new[] { 0 }), new[] { p.Vol1, p.Vol2, p.Vol3, p.Vol4, p.Vol5 });
+                    Assert.Equal(new[] { "Цвет", "Размер", "Форма", "Материал" }.Select(r => id[r]), new[] { p.RubrFilter1, p.RubrFilter2, p.RubrFilter3, p.RubrFilter4 });
+                }
+            }
+            finally { Done(fm); }
+        }
+
+        /// <summary>A combo box's items in name order, comma-separated.</summary>
+        static string Items(ComboBox cb)
+        {
+            return string.Join(",", cb.Items.Cast<string>().OrderBy(s => s));
         }
 
         /// <summary>Right click on the cell's card, as CellLoad placed it.</summary>
