@@ -192,7 +192,7 @@ namespace QuavaLor
             {
                 bRestart = false;
 
-                y0 = x0 = maxOS = x = 0;
+                y0 = x0 = maxOS = x = cellsNN = 0;
                 cPlate.Y = y0;
 
                 using (dbCollector db = new dbCollector())
@@ -200,6 +200,7 @@ namespace QuavaLor
                     if (db.Cells.Count(p => p.setId == fm.curSetID) == 0)
                     {
                         this.pbView.Invalidate();    
+                        destFont.Dispose(); drawBrush.Dispose(); pCat.Dispose();
                         return;
                     }
 
@@ -236,6 +237,8 @@ namespace QuavaLor
 
                             Files f2 = db.Files.Where(p => p.ID == fileId).First();
                             strFile = f2.FileName;
+                            if (grWork != null)
+                                grWork.Dispose();
                             if (bmpWork != null)
                                 bmpWork.Dispose();
                             bmpWork = (Bitmap)System.Drawing.Image.FromFile(strFile);
@@ -249,15 +252,21 @@ namespace QuavaLor
                         cPlate.Height = (int)(hSrc * f);
 
                         // Widening widthInit or heightInit here changes kZoom, kW and kH computed
-                        // after the loop; the view bitmap is recreated at the unchanged w and h,
-                        // discarding anything drawn on it so far in this pass.
+                        // after the loop; the view bitmap is recreated at the new widthInit and
+                        // heightInit, shown at that size, and the layout restarts from the first
+                        // cell as it does below.
                         if (cPlate.Width > widthInit || cPlate.Height > heightInit)
                         {
                             if(cPlate.Width>widthInit)  widthInit=cPlate.Width;
                             if(cPlate.Height>heightInit) heightInit=cPlate.Height;
                             bmpView.Dispose();
-                            bmpView = new Bitmap(w, h);
+                            bmpView = new Bitmap(widthInit, heightInit);
                             graphicsNew();
+                            w = bmpView.Width;
+                            h = bmpView.Height;
+                            rel = (float)w / h;
+                            bRestart = true;
+                            break;
                         }
 
                         // Row wrap tests the running row width against scrWidth; the first tile of
@@ -266,6 +275,7 @@ namespace QuavaLor
                         {
                             x = 0;
                             y0 = y0 + maxOS;
+                            maxOS = 0;
                             cPlate.Y = y0;
 
                             x0 = cPlate.Width;
@@ -284,14 +294,14 @@ namespace QuavaLor
                         // step down to the next row.
                         if (cRect.Height > maxOS)
                             maxOS = cRect.Height;
-                        // When a tile's bottom (plate top + unscaled source height + caption band
-                        // NN) would pass the view bitmap, the bitmap is regrown to that height and
-                        // the whole layout restarts from the first cell, so every tile is drawn
-                        // onto the new bitmap.
-                        if (cPlate.Y + hSrc + NN > bmpView.Height)
+                        // When a tile's bottom (plate top + plate height + caption band NN) would
+                        // pass the view bitmap, the bitmap is regrown to that height and the whole
+                        // layout restarts from the first cell, so every tile is drawn onto the new
+                        // bitmap.
+                        if (cPlate.Y + cPlate.Height + NN > bmpView.Height)
                         {
                             bmpView.Dispose();
-                            bmpView = new Bitmap(widthInit, cPlate.Y + hSrc + NN);
+                            bmpView = new Bitmap(widthInit, cPlate.Y + cPlate.Height + NN);
                             graphicsNew();
                             w = bmpView.Width;
                             h = bmpView.Height;
@@ -333,9 +343,10 @@ namespace QuavaLor
                     }
                 }
             } while (bRestart);
+            destFont.Dispose(); drawBrush.Dispose(); pCat.Dispose();
 
-            // kZoom compares the current bitmap width with the layout width; kW and kH map screen
-            // clicks back into layout space in CellSearch.
+            // kZoom compares the current bitmap width with the layout width; kW and kH are the
+            // layout size over the screen size.
             kZoom = (double)w / widthInit;
             kW = (double)widthInit / scrWidth;
             kH = (double)heightInit / scrHeight;
@@ -371,7 +382,8 @@ namespace QuavaLor
 
         protected void butMin_Click(object sender, System.EventArgs e)
         {
-            // Nothing stops w reaching zero or below after repeated clicks.
+            // A click that would bring w to zero or below is not taken.
+            if (w <= zoomStepX) return;
             w = w - zoomStepX;
             h = (int)(w / rel + 0.5);
             kZoom = (double)w / widthInit;
@@ -389,6 +401,7 @@ namespace QuavaLor
                 grView.Dispose();
             grView = System.Drawing.Graphics.FromImage(bmpView);
             grView.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+            grView.Clear(Color.White);
         }
         #endregion
 
@@ -456,8 +469,8 @@ namespace QuavaLor
                         }
 
                         // Shift extends from the first selected number down to the clicked one, or
-                        // from the last selected number up to it; existing entries are not
-                        // removed, so numbers can repeat.
+                        // from the last selected number (the clicked one if lower) up to it;
+                        // existing entries are not removed, so numbers can repeat.
                         if (bShift)
                         {
                             if (arrSelCells.Count != 0)
@@ -474,7 +487,7 @@ namespace QuavaLor
                                 }
                                 else
                                 {
-                                    n = (int)arrSelCells[arrSelCells.Count - 1];
+                                    n = Math.Min((int)arrSelCells[arrSelCells.Count - 1], cellNN);
                                     for (; n <= cellNN; n++)
                                     {
                                         arrSelCells.Add(n);
@@ -579,10 +592,8 @@ namespace QuavaLor
         /// </summary>
         private int CellSearch(int xx, int yy)
         {
-            // The click is scaled into layout space by kW and kH before the plate test.
-            xx = (int)(xx * kW);
-            yy = (int)(yy * kH);
-
+            // The plates are zoomed and shifted as pbView_Paint draws them, so the click is tested
+            // as it is.
             using (dbCollector db = new dbCollector())
             {
                 var query = db.Cells.Where(p => p.setId == fm.curSetID);
@@ -753,6 +764,8 @@ namespace QuavaLor
 				{
 					components.Dispose();
 				}
+                if (grWork != null) grWork.Dispose();
+                if (bmpWork != null) bmpWork.Dispose();
 			}
 			base.Dispose( disposing );
         }

@@ -97,11 +97,15 @@ namespace QuavaLor.Tests
         /// <summary>Presses a mouse button on the middle of the cell's tile as drawn now.</summary>
         static void Press(frmViewSet v, int cellId, MouseButtons button)
         {
+            Point p = On(v.bmpView, v.x, v.y, v.w, v.h, cellId);
+            v.pbView_MouseDown(v.pbView, new MouseEventArgs(button, 1, p.X, p.Y, 0));
+        }
+
+        /// <summary>Where the middle of the cell's tile is on screen: the picture is drawn at (x, y) stretched to w by h.</summary>
+        static Point On(Bitmap bmp, int x, int y, int w, int h, int cellId)
+        {
             Cells c = Read(cellId);
-            double k = Ui.Get<double>(v, "kZoom");
-            int px = (int)((c.xPlate + c.wPlate / 2) * k) + v.x, py = (int)((c.yPlate + c.hPlate / 2) * k) + v.y;
-            px = (int)(px / Ui.Get<double>(v, "kW")); py = (int)(py / Ui.Get<double>(v, "kH"));
-            v.pbView_MouseDown(v.pbView, new MouseEventArgs(button, 1, px, py, 0));
+            return new Point(x + (c.xPlate + c.wPlate / 2) * w / bmp.Width, y + (c.yPlate + c.hPlate / 2) * h / bmp.Height);
         }
 
         static void Key(frmViewSet v, Keys keys)
@@ -323,6 +327,86 @@ namespace QuavaLor.Tests
                 }
                 Assert.Equal(0, fm.curCellCount);
                 Assert.Equal("Набор - \"Образцы\" - (Ячеек : 0)", v.Text);
+                v.Close();
+            }
+        }
+
+        /// <summary>
+        /// Tiles 1 and 2 small (red, blue), 3 cut from a scan three times coarser so it is drawn
+        /// three times as large and wider than the view, 4 and 5 nearly as wide as the image.
+        /// </summary>
+        static List<Cells> MakeBigSet(string dir)
+        {
+            List<Cells> cells = MakeSet(dir, new Rectangle(0, 0, 100, 40), new Rectangle(W - 50, 0, 40, 40),
+                new Rectangle(W / 3 + 10, 0, W / 2 - 20, 30), new Rectangle(0, 50, W - 10, 40), new Rectangle(0, 0, W - 10, 40));
+            Rescale(cells[2].ID);
+            return cells;
+        }
+
+        static void Rescale(int id)
+        {
+            using (var db = new dbCollector())
+            {
+                Cells c = db.Cells.Find(id);
+                c.iScale = 40;
+                db.Entry(c).State = System.Data.EntityState.Modified;
+                db.SaveChanges();
+            }
+        }
+
+        /// <summary>
+        /// Adds to the set rows of single wide cells, then a cell of the coarser scan 240 by 270,
+        /// so that its top lies where its unscaled height would still fit a picture that high.
+        /// </summary>
+        static int AddLow(Cells first, int height)
+        {
+            using (var db = new dbCollector())
+            {
+                for (int i = 0; i < (height - 400) / 120; i++) AddCell(db, first.setId, (int)first.fileId, new Rectangle(0, 0, W - 10, 100), 9);
+                int id = AddCell(db, first.setId, (int)first.fileId, new Rectangle(W / 3, 0, 80, 90), 9).ID;
+                Rescale(id);
+                return id;
+            }
+        }
+
+        static void AssertPlaced(List<Cells> cells, Bitmap bmp, int nn)
+        {
+            List<Cells> c = cells.Select(p => Read(p.ID)).ToList();
+            Assert.Equal(new[] { 0, 100, 0, 0, 0 }, c.Take(5).Select(p => p.xPlate));
+            // Each row is as tall as its own tallest tile and caption.
+            Assert.Equal(new[] { 0, 0, 60, 170, 230 }, c.Take(5).Select(p => p.yPlate));
+            Assert.Equal((int)((W / 2 - 20) * 3f), c[2].wPlate);
+            foreach (Cells p in c)
+                Assert.True(p.xPlate + p.wPlate <= bmp.Width && p.yPlate + p.hPlate + nn <= bmp.Height, "tile " + p.ID + " and its caption lie on the picture");
+            Color red = bmp.GetPixel(20, 20), blue = bmp.GetPixel(120, 20), end = bmp.GetPixel(c[2].wPlate - 5, 100);
+            Assert.True(red.R > 200 && blue.B > 200 && blue.R < 60 && end.B > 200, "the tiles drawn before the large one are kept, and it is whole");
+        }
+
+        [Fact]
+        public void ALargeTileRestartsTheLayoutAndEveryTileStaysWholeAndClickable()
+        {
+            string dir = Ui.FreshDb();
+            List<Cells> cells = MakeBigSet(dir);
+            using (var fm = new frmMain())
+            {
+                frmViewSet v = OpenView(fm, "Образцы");
+                AssertPlaced(cells, v.bmpView, v.NN);
+                Press(v, cells[1].ID, MouseButtons.Left);
+                Assert.Equal(new object[] { Read(cells[1].ID).NN }, v.arrSelCells.ToArray());
+
+                // A cell saved in the file job reloads the view.
+                cells.Add(Read(AddLow(cells[0], v.bmpView.Height)));
+                v.CellLoad();
+                AssertPlaced(cells, v.bmpView, v.NN);
+                Press(v, cells[4].ID, MouseButtons.Left);
+                Assert.Equal(new object[] { Read(cells[4].ID).NN }, v.arrSelCells.ToArray());
+                Press(v, cells.Last().ID, MouseButtons.Left);
+                Ui.Call(v, "mnDelFromSet_Click", null, EventArgs.Empty);
+                Assert.Null(Read(cells.Last().ID));
+                Assert.All(cells.Take(cells.Count - 1), c => Assert.NotNull(Read(c.ID)));
+
+                for (int i = 0; i < 10; i++) Ui.Call(v, "butMin_Click", null, EventArgs.Empty);
+                Assert.True(v.w > 0 && v.h > 0 && !Ui.Get<Label>(v, "lbZoom").Text.StartsWith("-"), "zoomed out to " + v.w + "x" + v.h);
                 v.Close();
             }
         }
