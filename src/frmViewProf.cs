@@ -76,9 +76,9 @@ namespace QuavaLor
             cells = cc;
             // очистить план
             grView.Clear(Color.White);
-            // Layout restarts from the top whenever a cell would run past the bottom of bmpView;
-            // the bitmap is regrown first, so each pass fits more rows until one finishes without
-            // a break.
+            // Layout restarts from the top whenever a cell is larger than the canvas or would run
+            // past the bottom of bmpView; the bitmap is regrown first, so each pass fits more rows
+            // until one finishes without a break.
             do
             {
                 bAgain = false;
@@ -92,6 +92,7 @@ namespace QuavaLor
                     if (db.Cells.Count() == 0 || cells == null || cells.Count == 0)
                     {
                         pbView.Invalidate();
+                        ft.Dispose(); brush.Dispose();
                         return;
                     }
                     // масштаб
@@ -127,6 +128,7 @@ namespace QuavaLor
                             Files ff = db.Files.First(p => p.ID == fileId);
                             s = ff.FileName;
                             // загрузка картинки планшета
+                            if (grWork != null) grWork.Dispose();
                             if (bmpWork != null) bmpWork.Dispose();
                             bmpWork = (Bitmap)Image.FromFile(s);
                             grWork = Graphics.FromImage(bmpWork);
@@ -143,8 +145,13 @@ namespace QuavaLor
                             if (dstRect.Height > heightInit) heightInit = dstRect.Height;
                             // создать нужный растр
                             bmpView.Dispose();
-                            bmpView = new Bitmap(this.w, this.h);
+                            bmpView = new Bitmap(widthInit, heightInit);
                             graphicsNew();
+                            this.w = bmpView.Width;
+                            this.h = bmpView.Height;
+                            rel = (float)this.w / this.h;
+                            bAgain = true;
+                            break;
                         }
 
                         // The row is wrapped when it would run past the view's width.
@@ -152,6 +159,7 @@ namespace QuavaLor
                         {
                             plus_x = 0;
                             plus_y += h_max;
+                            h_max = 0;
                             dstRect.Y = plus_y;
                             x_w_max = dstRect.Width;
                         }
@@ -167,14 +175,17 @@ namespace QuavaLor
                         r.Height = dstRect.Height + plus_h;
 
                         if (r.Height > h_max) h_max = r.Height;
-                        // Uses the source height h, not the scaled dstRect.Height, plus NN for the
-                        // caption strip. Example: plus_y 900, h 300, NN 20 needs a bitmap at least
+                        // Uses the scaled height dstRect.Height plus NN for the caption strip.
+                        // Example: plus_y 900, dstRect.Height 300, NN 20 needs a bitmap at least
                         // 1220 high.
-                        if (plus_y + h + NN > bmpView.Height)
+                        if (plus_y + dstRect.Height + NN > bmpView.Height)
                         {
                             bmpView.Dispose();
-                            bmpView = new Bitmap(widthInit, plus_y + h + NN);
+                            bmpView = new Bitmap(widthInit, plus_y + dstRect.Height + NN);
                             graphicsNew();
+                            this.w = bmpView.Width;
+                            this.h = bmpView.Height;
+                            rel = (float)this.w / this.h;
                             bAgain = true;
                             // Leaving mid-loop means the cells drawn so far are redrawn on the
                             // next pass, and their positions and NN values are saved again.
@@ -206,9 +217,10 @@ namespace QuavaLor
                     }
                 }
             } while (bAgain);
+            ft.Dispose(); brush.Dispose();
 
-            // The zoom is the displayed width over the full canvas width. kW and kH map screen
-            // coordinates back onto the canvas in CellSearch.
+            // The zoom is the displayed width over the full canvas width. kW and kH are the canvas
+            // over the view.
             kZoom = (double)w / (double)widthInit;
             kW = (double)widthInit / (double)scrWidth;
             kH = (double)heightInit/ (double)scrHeight;
@@ -250,15 +262,15 @@ namespace QuavaLor
             if (grView != null) grView.Dispose();
             grView = Graphics.FromImage(bmpView);
             grView.InterpolationMode = InterpolationMode.HighQualityBicubic;
+            grView.Clear(Color.White);
         }
         // Есть ли ячейка
         int CellSearch(int xx, int yy)
         {
-            // The mouse point is scaled by kW and kH before comparison, while the cell rectangles
-            // are scaled by kZoom and offset by x and y. The first cell in list order that
-            // contains the point wins.
-            xx = (int)(xx * kW);
-            yy = (int)(yy * kH);
+            // The cell rectangles are scaled by kZoom and offset by x and y, as pbView_Paint draws
+            // them, and compared with the mouse point. The first cell in list order that contains
+            // the point wins; an empty view (no list) has none.
+            if (cells == null) return -1;
 
             using (dbCollector db = new dbCollector())
             {
@@ -369,7 +381,8 @@ namespace QuavaLor
         // масштаб --
         private void butMin_Click(object sender, EventArgs e)
         {
-            // There is no lower bound here. Repeated steps can bring w to zero or below.
+            // The width stays above zero: a step that would bring it to zero or below is not taken.
+            if (w <= zoomStepX) return;
             w = w - zoomStepX;
             h = (int)((float)w / rel + 0.5);
             kZoom = (double)w / (double)widthInit;

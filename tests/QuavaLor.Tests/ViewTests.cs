@@ -9,7 +9,10 @@ using Xunit;
 
 namespace QuavaLor.Tests
 {
-    /// <summary>"Сбор данных → Просмотр": the set's tiles, and the cell properties opened from them.</summary>
+    /// <summary>
+    /// "Сбор данных → Просмотр": the set's tiles, and the cell properties opened from them; and the
+    /// cards view of a profile ("Классификация"), which lays out its cells the same way.
+    /// </summary>
     public class ViewTests
     {
         static readonly int W = Screen.PrimaryScreen.WorkingArea.Width / 2;
@@ -409,6 +412,59 @@ namespace QuavaLor.Tests
                 Assert.True(v.w > 0 && v.h > 0 && !Ui.Get<Label>(v, "lbZoom").Text.StartsWith("-"), "zoomed out to " + v.w + "x" + v.h);
                 v.Close();
             }
+        }
+
+        [Fact]
+        public void CardsOfAProfileKeepEveryCardWholeAndClickableAndAnEmptyNodeTakesClicks()
+        {
+            string dir = Ui.FreshDb();
+            List<Cells> cells = MakeBigSet(dir);
+            using (var db = new dbCollector())
+            {
+                var prof = new Profilies { profName = "Все" };
+                db.Profilies.Add(prof); db.SaveChanges();
+                db.ProfiliesSets.Add(new ProfiliesSets { profId = prof.ID, setId = cells[0].setId }); db.SaveChanges();
+            }
+            using (var fm = new frmMain())
+            {
+                int[] hit = new int[4]; Exception failure = null;
+                // Классификация → the profile → Открыть: with no levels its cards view opens.
+                Ui.Call(fm, "mnProfil_Click", null, EventArgs.Empty);
+                Ui.Get<ListView>(fm.fpc, "listProfil").Items[0].Selected = true;
+                Ui.Answer(() => Ui.Call(fm.fpc, "butOpen_Click", null, EventArgs.Empty), f => f.BeginInvoke(new Action(() =>
+                {
+                    try
+                    {
+                        frmViewProf v = fm.fvpr;
+                        AssertPlaced(cells, v.bmpView, v.NN);
+                        hit[0] = Click(v, cells[1].ID);
+                        // A new result, as a node of the tree gives, with a card low on the picture.
+                        cells.Add(Read(AddLow(cells[0], v.bmpView.Height)));
+                        v.CellLoad(new System.Collections.ArrayList(cells.Select(c => c.ID).ToList()));
+                        AssertPlaced(cells, v.bmpView, v.NN);
+                        hit[1] = Click(v, cells[4].ID);
+                        hit[2] = Click(v, cells.Last().ID);
+                        for (int i = 0; i < 10; i++) Ui.Call(v, "butMin_Click", null, EventArgs.Empty);
+                        Assert.True(v.w > 0 && v.h > 0, "zoomed out to " + v.w + "x" + v.h);
+                        // A suggested category in the tree has no list of cells: the view is empty.
+                        v.CellLoad(null);
+                        hit[3] = Click(v, cells[1].ID);
+                    }
+                    catch (Exception e) { failure = e; }
+                    f.Close();
+                })));
+                Assert.Null(failure);
+                Assert.Equal(new[] { cells[1].ID, cells[4].ID, cells.Last().ID, -1 }, hit);
+                foreach (Form f in new Form[] { fm.fvpr, fm.fps, fm.fpc }) if (f != null) f.Dispose();
+            }
+        }
+
+        /// <summary>A left click on the middle of the card as drawn now; returns the card found.</summary>
+        static int Click(frmViewProf v, int cellId)
+        {
+            Point p = On(v.bmpView, v.x, v.y, v.w, v.h, cellId);
+            Ui.Call(v, "pbView_MouseDown", v.pbView, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+            return v.SearchId;
         }
     }
 }
