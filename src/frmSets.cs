@@ -214,8 +214,6 @@ namespace QuavaLor
 
         private void listSets_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
-            // No label means the edit was cancelled or left unchanged, so there is nothing to rename.
-            if (e.Label == null) return;
             // Only an empty label or a single space is rejected here.
             if ((e.Label == "") || (e.Label == " "))
             {
@@ -294,7 +292,6 @@ namespace QuavaLor
             this.listSets.Columns.AddRange(new ColumnHeader[] { this.setName, this.columnHeader1 });
             this.listSets.FullRowSelect = true;
             this.listSets.HeaderStyle = ColumnHeaderStyle.None;
-            this.listSets.LabelEdit = true;
             this.listSets.Location = new Point(-1, -1);
             this.listSets.MultiSelect = false;
             this.listSets.Name = "listSets";
