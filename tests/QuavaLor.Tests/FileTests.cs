@@ -103,6 +103,19 @@ namespace QuavaLor.Tests
             return new Point(fp.x + (int)Math.Round(px * k), fp.y + (int)Math.Round(py * k));
         }
 
+        /// <summary>A 300 dpi image opened in the set and a region marked on it with the mouse.</summary>
+        frmMain MarkedRegion()
+        {
+            string img;
+            var fm = NewMain(out img);
+            Open(fm, Jpg(img, "a.jpg", 800, 600), Dpi("300"));
+            Ui.Call(fm.fp, "butMark_Click", null, EventArgs.Empty);
+            Mouse(fm.fp, "Down", MouseButtons.Left, 300, 200);
+            Mouse(fm.fp, "Move", MouseButtons.Left, 500, 400);
+            Mouse(fm.fp, "Up", MouseButtons.Left, 500, 400);
+            return fm;
+        }
+
         static void Done(frmMain fm)
         {
             if (fm.fp != null) fm.fp.Dispose();
@@ -314,14 +327,8 @@ namespace QuavaLor.Tests
         [Fact]
         public void SaveWithOptionsStoresTheNameCommentAndCategoriesChosen()
         {
-            string img;
-            var fm = NewMain(out img);
-            Open(fm, Jpg(img, "a.jpg", 800, 600), Dpi("300"));
+            var fm = MarkedRegion();
             var fp = fm.fp;
-            Ui.Call(fp, "butMark_Click", null, EventArgs.Empty);
-            Mouse(fp, "Down", MouseButtons.Left, 300, 200);
-            Mouse(fp, "Move", MouseButtons.Left, 500, 400);
-            Mouse(fp, "Up", MouseButtons.Left, 500, 400);
             var shown = new List<string>();
             Action<Form> options = f =>
             {
@@ -364,14 +371,8 @@ namespace QuavaLor.Tests
         [Fact]
         public void UntickedCategoryLeavesItsRubricUnassignedAndClosingDropsIt()
         {
-            string img;
-            var fm = NewMain(out img);
-            Open(fm, Jpg(img, "a.jpg", 800, 600), Dpi("300"));
+            var fm = MarkedRegion();
             var fp = fm.fp;
-            Ui.Call(fp, "butMark_Click", null, EventArgs.Empty);
-            Mouse(fp, "Down", MouseButtons.Left, 300, 200);
-            Mouse(fp, "Move", MouseButtons.Left, 500, 400);
-            Mouse(fp, "Up", MouseButtons.Left, 500, 400);
             string shown = null;
             string[] left = null;
             Action<Form> options = f => f.BeginInvoke(new Action(() =>
