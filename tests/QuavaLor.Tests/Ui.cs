@@ -76,9 +76,21 @@ namespace QuavaLor.Tests
             return f =>
             {
                 // The dialog makes thumbnails of the folder's images on a thread that fails once the
-                // dialog has closed: stop it first.
+                // dialog has closed: stop it first. Mono's own Stop waits for the lock that the thread
+                // holds while it calls into this thread, so the two can wait for each other. Take the
+                // lock while letting that call through, mark the maker stopped, and keep the lock: a
+                // thread already past the mark then waits on it in the background instead of calling
+                // into the closed dialog.
                 foreach (Control v in All(f).Where(c => c.GetType().Name == "MWFFileView"))
-                    v.GetType().GetMethod("StopThumbnailCreation", any).Invoke(v, null);
+                {
+                    FieldInfo maker = v.GetType().GetField("thumbCreator", any);
+                    object creator = maker.GetValue(v);
+                    if (creator == null) continue;
+                    object gate = creator.GetType().GetField("lockobject", any).GetValue(creator);
+                    while (!System.Threading.Monitor.TryEnter(gate)) Application.DoEvents();
+                    creator.GetType().GetField("stopped", any).SetValue(creator, true);
+                    maker.SetValue(v, null);
+                }
                 var dialog = (FileDialog)f.GetType().GetField("owner", any).GetValue(f);
                 dialog.FileName = path;
                 typeof(FileDialog).GetField("disable_form_closed_event", any).SetValue(dialog, true);
