@@ -16,15 +16,11 @@ namespace QuavaLor.Tests
             int color = Rubric("Цвет", "Красный", "Синий"), size = Rubric("Размер", "Малый", "Большой");
             using (var fm = new frmMain())
             {
-                Ui.Answer(() => Ui.Call(fm, "mnSet_Click", null, EventArgs.Empty),
-                    Later<frmSets>(s => { Ui.Call(s, "butNew_Click", null, EventArgs.Empty); s.DialogResult = DialogResult.OK; }),
-                    Later<frmSetOptions>(o =>
+                NewSetDialog(fm, o =>
                     {
-                        Ui.Get<TextBox>(o, "tbName").Text = "A";
-                        AddMain(fm, o, "Цвет", "Синий");
                         Additional(o, 1, "Размер");
                         Ui.Call(o, "butExit_Click", null, EventArgs.Empty);
-                    }),
+                    },
                     f => { Tick(f, "Малый"); Tick(f, "Большой"); Ui.Call(f, "butSave_Click", null, EventArgs.Empty); });
                 int a, b;
                 using (var db = new dbCollector())
@@ -296,12 +292,8 @@ namespace QuavaLor.Tests
             string[] offered = null;
             using (var fm = new frmMain())
             {
-                Ui.Answer(() => Ui.Call(fm, "mnSet_Click", null, EventArgs.Empty),
-                    Later<frmSets>(s => { Ui.Call(s, "butNew_Click", null, EventArgs.Empty); s.DialogResult = DialogResult.OK; }),
-                    Later<frmSetOptions>(o =>
+                NewSetDialog(fm, o =>
                     {
-                        Ui.Get<TextBox>(o, "tbName").Text = "A";
-                        AddMain(fm, o, "Цвет", "Синий");
                         var tabs = Ui.Get<TabControl>(o, "tabControl1");
                         tabs.SelectedIndex = 1;
                         Ui.Get<ComboBox>(o, "cbRubr1").SelectedItem = "Размер";
@@ -309,7 +301,7 @@ namespace QuavaLor.Tests
                         tabs.SelectedIndex = 0; tabs.SelectedIndex = 1;
                         offered = Ui.Get<ComboBox>(o, "cbRubr2").Items.Cast<string>().ToArray();
                         Ui.Call(o, "butExit_Click", null, EventArgs.Empty);
-                    }));
+                    });
                 Assert.Equal(new[] { "Размер" }, offered);
                 int made = fm.curSetID;
                 Assert.NotEqual(old, made);
@@ -329,6 +321,24 @@ namespace QuavaLor.Tests
         static Action<Form> Later<T>(Action<T> act) where T : Form
         {
             return f => f.BeginInvoke(new Action(() => act((T)f)));
+        }
+
+        /// <summary>
+        /// Набор → Создать: names the new set "A", gives it the main rubric Цвет with Синий, then
+        /// runs fill in the options dialog; more answers the dialogs that fill opens.
+        /// </summary>
+        static void NewSetDialog(frmMain fm, Action<frmSetOptions> fill, params Action<Form>[] more)
+        {
+            Ui.Answer(() => Ui.Call(fm, "mnSet_Click", null, EventArgs.Empty), new[]
+            {
+                Later<frmSets>(s => { Ui.Call(s, "butNew_Click", null, EventArgs.Empty); s.DialogResult = DialogResult.OK; }),
+                Later<frmSetOptions>(o =>
+                {
+                    Ui.Get<TextBox>(o, "tbName").Text = "A";
+                    AddMain(fm, o, "Цвет", "Синий");
+                    fill(o);
+                })
+            }.Concat(more).ToArray());
         }
 
         static int Rubric(string name, params string[] cats)
